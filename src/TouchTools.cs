@@ -66,7 +66,10 @@ public class TouchTools : MonoBehaviour
         {
             // A cooked patty or steak bobs in an endless tween, which would hold it in place.
             iTween.Stop(imageToMove);
-            imageToMove.GetComponent<Image>().enabled = true;
+            if (imageToMove != image.gameObject)
+            {
+                imageToMove.GetComponent<Image>().enabled = true;
+            }
             imageToMove.transform.SetAsLastSibling();
         }
     }
