@@ -12,11 +12,12 @@ namespace UnityEngine.UI
         float fill = 1f;
         public float fillAmount { get { return fill; } set { fill = value < 0f ? 0f : value > 1f ? 1f : value; } }
 
-        // Moves the alpha to the target over the duration.
+        // Moves the alpha to the target over the duration; on an inactive object it is set at once.
         public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale)
         {
             StopCoroutine("Fade");
-            StartCoroutine(Fade(alpha, duration, ignoreTimeScale));
+            if (gameObject.activeInHierarchy) StartCoroutine(Fade(alpha, duration, ignoreTimeScale));
+            else color.a = alpha;
         }
 
         IEnumerator Fade(float alpha, float duration, bool ignoreTimeScale)
