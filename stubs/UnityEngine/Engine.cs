@@ -47,6 +47,9 @@ namespace UnityEngine
             Input.up = up;
         }
 
+        // Every object of the scene, inactive ones too, for the host to show.
+        public static IEnumerable<GameObject> AllObjects() { return objects.ToList(); }
+
         public static void Run(float seconds)
         {
             for (int i = 0, n = (int)Math.Round(seconds / FrameTime); i < n; i++) Frame();

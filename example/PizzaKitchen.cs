@@ -1,0 +1,4 @@
+public static class PizzaKitchen
+{
+    public static void Build() { }
+}
