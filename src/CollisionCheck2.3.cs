@@ -256,7 +256,7 @@ public partial class CollisionCheck2 : MonoBehaviour
 		{
 			if (!GameObject.Find("TransBg").GetComponent<Image>().enabled)
 			{
-				if (StaticVariables.CoinsEarnedInLevel >= StaticVariables.LevelTarget[StaticVariables.LevelSelect - 1])
+				if (StaticVariables2.CoinsEarnedInLevel >= StaticVariables2.LevelTarget[StaticVariables2.LevelSelect - 1])
 				{
 					LevelDonePopupAnimation();
 				}
@@ -276,7 +276,7 @@ public partial class CollisionCheck2 : MonoBehaviour
 		CollisionCheck2.LevelDone = true;
 		UnlockLevels();
 		// The last level has no next level, so its Next button is hidden.
-		if (StaticVariables.LevelSelect == 20)
+		if (StaticVariables2.LevelSelect == 20)
 		{
 			GameObject.Find("NextButton").SetActive(false);
 		}

@@ -410,6 +410,7 @@ public partial class CollisionCheck2 : MonoBehaviour
         TransBgTuts.SetActive(false);
         TransBg.SetActive(true);
         TransBg.GetComponent<Image>().enabled = true;
+        TaskPopup.SetActive(true);
         TaskPopup.GetComponent<TweenScale>().enabled = true;
     }
 }

@@ -1086,8 +1086,8 @@ public class GamePlayScript : MonoBehaviour
                 _item_Selected.coffeeCollideChar4 = false;
                 _item_Selected.fantaCollideChar4 = false;
                 _item_Selected.colaCollideChar4 = false;
-                _item_Selected.BreadCollideWithCharacter1 = false;
-                _item_Selected.BunCollideWithCharacter1 = false;
+                _item_Selected.BreadCollideWithCharacter4 = false;
+                _item_Selected.BunCollideWithCharacter4 = false;
                 StaticVariables.customerIn--;
                 if (StaticVariables.point1 == GameObject.Find("Maincharacter4").transform.localPosition)
                 {

@@ -288,7 +288,7 @@ public class GameplayScript2 : MonoBehaviour
 		}
 		// Lost-customer limits per level: 7 and 10 fail at 3, 13 at 2, 17, 18 and 20 at the first
 		// lost customer; other levels have no limit.
-		if (StaticVariables.LevelSelect == 7 || StaticVariables.LevelSelect == 10)
+		if (StaticVariables2.LevelSelect == 7 || StaticVariables2.LevelSelect == 10)
 		{
 			// levelFailed makes the fail popup open only once even though Update keeps running.
 			if (customerNotHandle >= 3 && !levelFailed)
@@ -298,7 +298,7 @@ public class GameplayScript2 : MonoBehaviour
 				LevelFailPopupAnimation();
 			}
 		}
-		else if (StaticVariables.LevelSelect == 13)
+		else if (StaticVariables2.LevelSelect == 13)
 		{
 			if (customerNotHandle >= 2 && !levelFailed)
 			{
@@ -307,7 +307,7 @@ public class GameplayScript2 : MonoBehaviour
 				LevelFailPopupAnimation();
 			}
 		}
-		else if ((StaticVariables.LevelSelect == 17 || StaticVariables.LevelSelect == 18 || StaticVariables.LevelSelect == 20) && customerNotHandle >= 1 && !levelFailed)
+		else if ((StaticVariables2.LevelSelect == 17 || StaticVariables2.LevelSelect == 18 || StaticVariables2.LevelSelect == 20) && customerNotHandle >= 1 && !levelFailed)
 		{
 			levelFailed = true;
 			print("Level Failed becasue u failed to Handle customers");
@@ -334,9 +334,9 @@ public class GameplayScript2 : MonoBehaviour
 		GameObject.Find("LevelFailPopup").GetComponent<TweenPosition>().enabled = true;
 		CancelInvoke("LodingBarRunning");
 		MSState.audioClipSound(10, 0f);
-		StaticVariables.PauseCharacterAnimAndTime = true;
+		StaticVariables2.PauseCharacterAnimAndTime = true;
 		GameObject.Find("LevelFailPopup").GetComponent<TweenPosition>().AddOnFinished(OnFinishedPopup);
-		AdsController._AdsController.ON_SUCCESS();
+		AdsController._AdsController.ON_FAIL();
 	}
 
 	/// <summary>
@@ -1257,6 +1257,7 @@ public class GameplayScript2 : MonoBehaviour
 		StaticVariables2.tvPopupReset();
 		customerNotHandle = 0;
 		CollisionCheck2.customerHandle = 0;
+		CollisionCheck2.LevelDone = false;
 		SceneManager.LoadScene(SceneManager.GetActiveScene().name);
 	}
 

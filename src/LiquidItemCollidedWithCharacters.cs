@@ -326,11 +326,9 @@ public class LiquidItemCollidedWithCharacters : MonoBehaviour
         // Empties the drink fill so the refill animation starts from 0.
         GameObject.Find("colaDrink").GetComponent<Image>().fillAmount = 0;
         _item_Selected.CoinsEarned += 10;
-        // The refill coroutines get this script's own GameObject, not the served glass, so the
-        // Image and first child enabled there belong to it.
         StartCoroutine("CharacterServed", CollidedObj.transform.gameObject);
         StartCoroutine("HealthRefill", CollidedObj.transform.gameObject);
-        StartCoroutine("ColaGlassReposition", gameObject);
+        StartCoroutine("ColaGlassReposition", obj);
     }
 
     void FantaFunctionDone(int ItemIndex,GameObject obj, GameObject CollidedObj)
@@ -345,7 +343,7 @@ public class LiquidItemCollidedWithCharacters : MonoBehaviour
         _item_Selected.CoinsEarned += 10;
         StartCoroutine("CharacterServed", CollidedObj.transform.gameObject);
         StartCoroutine("HealthRefill", CollidedObj.transform.gameObject);
-        StartCoroutine("FantaGlassReposition", gameObject);
+        StartCoroutine("FantaGlassReposition", obj);
     }
     void CoffeeFunctionDone(int ItemIndex, GameObject obj, GameObject CollidedObj)
     {
@@ -360,7 +358,7 @@ public class LiquidItemCollidedWithCharacters : MonoBehaviour
         _item_Selected.CoinsEarned += 10;
         StartCoroutine("CharacterServed", CollidedObj.transform.gameObject);
         StartCoroutine("HealthRefill", CollidedObj.transform.gameObject);
-        StartCoroutine("CoffeeGlassReposition", gameObject);
+        StartCoroutine("CoffeeGlassReposition", obj);
     }
 
     IEnumerator CharacterServed(GameObject obj)

@@ -85,9 +85,8 @@ public class PattyCollideWithBreadAndBun : MonoBehaviour
                         // is shown in its place.
                         obj.GetComponent<Image>().enabled = false;
                         obj.tag = "NotMove";
-                        // These local offsets are layout values for each plate slot and are paired
-                        // by index. Slot 1 uses (31, -59), slot 2 uses (15, -1) and slot 3 uses
-                        // (-3, 55), for bread and bun alike.
+                        // The patty goes back to its own grill spot: pattyItem1 (31, -59),
+                        // pattyItem2 (15, -1), pattyItem3 (-3, 55), as the dustbin puts them.
                         obj.transform.localPosition = new Vector2(31f, -59f);
                         hit.transform.GetChild(1).GetComponent<Image>().enabled = true;
 
@@ -122,7 +121,7 @@ public class PattyCollideWithBreadAndBun : MonoBehaviour
 
                         obj.GetComponent<Image>().enabled = false;
                         obj.tag = "NotMove";
-                        obj.transform.localPosition = new Vector2(15f, -1f);
+                        obj.transform.localPosition = new Vector2(31f, -59f);
                         hit.transform.GetChild(1).GetComponent<Image>().enabled = true;
                         _item_Selected.CoinsEarned = _item_Selected.CoinsEarned + 15;
                         StopBurntPatty(obj.gameObject);
@@ -137,7 +136,7 @@ public class PattyCollideWithBreadAndBun : MonoBehaviour
                         obj.GetComponent<Image>().enabled = false;
 
                         obj.tag = "NotMove";
-                        obj.transform.localPosition = new Vector2(-3f, 55f);
+                        obj.transform.localPosition = new Vector2(31f, -59f);
                         hit.transform.GetChild(1).GetComponent<Image>().enabled = true;
                         _item_Selected.CoinsEarned = _item_Selected.CoinsEarned + 15;
                         StopBurntPatty(obj.gameObject);
@@ -169,7 +168,7 @@ public class PattyCollideWithBreadAndBun : MonoBehaviour
                         _item_Selected.PattyCollideWithBun2 = true;
                         obj.GetComponent<Image>().enabled = false;
                         obj.tag = "NotMove";
-                        obj.transform.localPosition = new Vector2(15f, -1f);
+                        obj.transform.localPosition = new Vector2(31f, -59f);
                         hit.transform.GetChild(1).GetComponent<Image>().enabled = true;
                         _item_Selected.CoinsEarned = _item_Selected.CoinsEarned + 15;
                         StopBurntPatty(obj.gameObject);
@@ -183,7 +182,7 @@ public class PattyCollideWithBreadAndBun : MonoBehaviour
                         _item_Selected.PattyCollideWithBun3 = true;
                         obj.GetComponent<Image>().enabled = false;
                         obj.tag = "NotMove";
-                        obj.transform.localPosition = new Vector2(-3f, 55f);
+                        obj.transform.localPosition = new Vector2(31f, -59f);
                         hit.transform.GetChild(1).GetComponent<Image>().enabled = true;
                         _item_Selected.CoinsEarned = _item_Selected.CoinsEarned + 15;
                         StopBurntPatty(obj.gameObject);
@@ -205,7 +204,7 @@ public class PattyCollideWithBreadAndBun : MonoBehaviour
                         obj.GetComponent<Image>().enabled = false;
 
                         obj.tag = "NotMove";
-                        obj.transform.localPosition = new Vector2(31f, -59f);
+                        obj.transform.localPosition = new Vector2(15f, -1f);
                         hit.transform.GetChild(1).GetComponent<Image>().enabled = true;
 
                         _item_Selected.CoinsEarned = _item_Selected.CoinsEarned + 15;
@@ -245,7 +244,7 @@ public class PattyCollideWithBreadAndBun : MonoBehaviour
                         obj.GetComponent<Image>().enabled = false;
 
                         obj.tag = "NotMove";
-                        obj.transform.localPosition = new Vector2(-3f, 55f);
+                        obj.transform.localPosition = new Vector2(15f, -1f);
                         hit.transform.GetChild(1).GetComponent<Image>().enabled = true;
                         _item_Selected.CoinsEarned = _item_Selected.CoinsEarned + 15;
 
@@ -261,7 +260,7 @@ public class PattyCollideWithBreadAndBun : MonoBehaviour
 
                         obj.GetComponent<Image>().enabled = false;
                         obj.tag = "NotMove";
-                        obj.transform.localPosition = new Vector2(31f, -59f);
+                        obj.transform.localPosition = new Vector2(15f, -1f);
                         hit.transform.GetChild(1).GetComponent<Image>().enabled = true;
                         _item_Selected.CoinsEarned = _item_Selected.CoinsEarned + 15;
 
@@ -290,7 +289,7 @@ public class PattyCollideWithBreadAndBun : MonoBehaviour
                         _item_Selected.PattyCollideWithBun3 = true;
                         obj.GetComponent<Image>().enabled = false;
                         obj.tag = "NotMove";
-                        obj.transform.localPosition = new Vector2(-3f, 55f);
+                        obj.transform.localPosition = new Vector2(15f, -1f);
                         hit.transform.GetChild(1).GetComponent<Image>().enabled = true;
                         _item_Selected.CoinsEarned = _item_Selected.CoinsEarned + 15;
 
@@ -314,7 +313,7 @@ public class PattyCollideWithBreadAndBun : MonoBehaviour
                         obj.GetComponent<Image>().enabled = false;
 
                         obj.tag = "NotMove";
-                        obj.transform.localPosition = new Vector2(31f, -59f);
+                        obj.transform.localPosition = new Vector2(-3f, 55f);
                         hit.transform.GetChild(1).GetComponent<Image>().enabled = true;
 
                         _item_Selected.CoinsEarned = _item_Selected.CoinsEarned + 15;
@@ -333,7 +332,7 @@ public class PattyCollideWithBreadAndBun : MonoBehaviour
                         _item_Selected.PattyCollideWithBread2 = true;
                         obj.GetComponent<Image>().enabled = false;
                         obj.tag = "NotMove";
-                        obj.transform.localPosition = new Vector2(15f, -1f);
+                        obj.transform.localPosition = new Vector2(-3f, 55f);
                         hit.transform.GetChild(1).GetComponent<Image>().enabled = true;
                         _item_Selected.CoinsEarned = _item_Selected.CoinsEarned + 15;
 
@@ -364,7 +363,7 @@ public class PattyCollideWithBreadAndBun : MonoBehaviour
                         _item_Selected.PattyCollideWithBun1 = true;
                         obj.GetComponent<Image>().enabled = false;
                         obj.tag = "NotMove";
-                        obj.transform.localPosition = new Vector2(31f, -59f);
+                        obj.transform.localPosition = new Vector2(-3f, 55f);
                         hit.transform.GetChild(1).GetComponent<Image>().enabled = true;
                         _item_Selected.CoinsEarned = _item_Selected.CoinsEarned + 15;
 
@@ -379,7 +378,7 @@ public class PattyCollideWithBreadAndBun : MonoBehaviour
                         _item_Selected.PattyCollideWithBun2 = true;
                         obj.GetComponent<Image>().enabled = false;
                         obj.tag = "NotMove";
-                        obj.transform.localPosition = new Vector2(15f, -1f);
+                        obj.transform.localPosition = new Vector2(-3f, 55f);
                         hit.transform.GetChild(1).GetComponent<Image>().enabled = true;
                         _item_Selected.CoinsEarned = _item_Selected.CoinsEarned + 15;
 
@@ -433,14 +432,14 @@ public class PattyCollideWithBreadAndBun : MonoBehaviour
         else if (obj.name == "pattyItem2")
         {
             _item_Selected.StopBurntTimerPatty2();
-            GameObject.Find("PattySmokeParticles1").GetComponent<ParticleSystem>().enableEmission = false;
-            GameObject.Find("PattySmokeParticles1").GetComponent<ParticleSystem>().Stop();
+            GameObject.Find("PattySmokeParticles2").GetComponent<ParticleSystem>().enableEmission = false;
+            GameObject.Find("PattySmokeParticles2").GetComponent<ParticleSystem>().Stop();
         }
         else if (obj.name == "pattyItem3")
         {
             _item_Selected.StopBurntTimerPatty3();
-            GameObject.Find("PattySmokeParticles1").GetComponent<ParticleSystem>().enableEmission = false;
-            GameObject.Find("PattySmokeParticles1").GetComponent<ParticleSystem>().Stop();
+            GameObject.Find("PattySmokeParticles3").GetComponent<ParticleSystem>().enableEmission = false;
+            GameObject.Find("PattySmokeParticles3").GetComponent<ParticleSystem>().Stop();
         }
 
     }
