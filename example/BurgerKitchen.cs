@@ -158,7 +158,7 @@ public static class BurgerKitchen
         GameObject candy = Picture("Candy", Obj("CandyHolder", canvas), -498, -146, false);
         Box(candy, 40, 40);
         GameObject candyJar = Picture("candyHealthJar", canvas, -480, -220);
-        GameObject candyText = Label("CandyText", candyJar);
+        GameObject candyText = Label("CandyText", canvas);
         GameObject candyParticles = Particles("CandyPartilces", canvas);
 
         // Popups

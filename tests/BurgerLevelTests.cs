@@ -89,9 +89,7 @@ public class BurgerLevelTests
     [Fact]
     public void WhenTheLevelTimeRunsOutTheFailPopupShowsTargetLevelCoinsAndTotal()
     {
-        PlayerPrefs.SetInt("TotalCoins", 77);
-        BurgerRunning(1);
-        PlayerPrefs.SetInt("TotalCoins", 77);
+        BurgerRunning(1, coins: 77);
         Wait(118);
         Assert.False(Up("LevelFailPopup"));
         Wait(4);

@@ -9,12 +9,14 @@ static class Play
 {
     public static StringWriter Screen;
 
-    public static void Burger(int level, bool firstPlay = false) { Start("burger", level, firstPlay); }
-    public static void Pizza(int level, bool firstPlay = false) { Start("pizza", level, firstPlay); }
+    public static void Burger(int level, bool firstPlay = false, int coins = 0, int candies = 0) { Start("burger", level, firstPlay, coins, candies); }
+    public static void Pizza(int level, bool firstPlay = false, int coins = 0, int candies = 0) { Start("pizza", level, firstPlay, coins, candies); }
 
-    static void Start(string kitchen, int level, bool firstPlay)
+    static void Start(string kitchen, int level, bool firstPlay, int coins, int candies)
     {
         Engine.Reset();
+        PlayerPrefs.SetInt("TotalCoins", coins);
+        PlayerPrefs.SetInt("CandiesCount", candies);
         StaticVariables.ResetVariables();
         StaticVariables2.ResetVariables();
         Array.Clear(StaticVariables.Category1Unlock, 1, 19);
@@ -35,8 +37,8 @@ static class Play
     }
 
     // Past the task popup: OK, and the level runs.
-    public static void BurgerRunning(int level) { Burger(level); Wait(1.2f); Tap("TaskOK"); }
-    public static void PizzaRunning(int level) { Pizza(level); Wait(1.2f); Tap("TaskOK"); }
+    public static void BurgerRunning(int level, int coins = 0, int candies = 0) { Burger(level, false, coins, candies); Wait(1.2f); Tap("TaskOK"); }
+    public static void PizzaRunning(int level, int coins = 0, int candies = 0) { Pizza(level, false, coins, candies); Wait(1.2f); Tap("TaskOK"); }
 
     public static void Tap(string name) { Assert.True(Host.Tap(name), Screen.ToString()); }
     public static void Drag(string name, string target) { Assert.True(Host.Drag(name, target), Screen.ToString()); }
@@ -49,14 +51,31 @@ static class Play
     public static bool Up(string name) { return Host.IsUp(Find(name)); }
 
     // Waits for the next customer to take a place at the counter and gives their number.
-    public static int NextCustomer(Vector3 parking, int after = 0)
+    public static int NextCustomer(Vector3 parking, int except = 0)
     {
         for (int frame = 0; frame < 1000; frame++)
         {
-            for (int i = after + 1; i <= 4; i++)
-                if (Find("Maincharacter" + i).transform.localPosition != parking) return i;
+            for (int i = 1; i <= 4; i++)
+                if (i != except && Find("Maincharacter" + i).transform.localPosition != parking) return i;
             Engine.Frame();
         }
         throw new Exception("no customer came");
+    }
+}
+
+static class Orders
+{
+    // Gives a burger customer who has arrived a known order: a recipe and side items (1 cola,
+    // 2 fanta, 3 coffee, 4-6 fries, 7-9 chicken).
+    public static void Burger(int customer, string recipe, int side, int third = 0)
+    {
+        StaticVariables.CustomerRecipes[customer - 1] = recipe;
+        typeof(GamePlayScript).GetField("OtherRecipeItems" + customer).SetValue(null, side);
+        typeof(GamePlayScript).GetField("ThirdRecipeItems" + customer).SetValue(null, third);
+    }
+
+    public static int ServingCount(int customer)
+    {
+        return (int)typeof(StaticVariables).GetField("orderServingCount" + customer).GetValue(null);
     }
 }
