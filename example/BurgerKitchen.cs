@@ -29,41 +29,12 @@ public static class BurgerKitchen
             Picture("eyesClosed" + i, c, 0, 0, false);
         }
 
-        // HUD
-        GameObject hud = Obj("HUD", canvas, 0, 300);
-        foreach (string name in new[] { "AccCoins", "levelCoins", "TotallevelTarget", "RedText", "GreenText" }) Label(name, hud, "00");
-        Picture("loadingbar", hud);
-        GameObject pauseButton = Picture("PauseButton", hud);
-        GameObject playButton = Picture("PlayButton", hud, 0, 0, false);
-        GameObject settingButton = Picture("SettingButton", hud);
-        settingButton.AddComponent<Button>();
-        GameObject homeButton = Picture("HomeButtonN", settingButton, 0, 0, true, false);
-        GameObject musicButton = Picture("MusicButton", settingButton, 0, 0, true, false);
-        GameObject soundButton = Picture("SoundButton", settingButton, 0, 0, true, false);
-        GameObject coinsPlus = Picture("CoinsPlus", hud);
-        GameObject transBg = Picture("TransBg", canvas, 0, 0, false);
-        GameObject temObj = Obj("TemGameObj", canvas);
-        GameObject coinsParticle = Particles("coinsParticle", canvas);
-
-        // Task popup, and the tutorial on the first play of level 1
-        GameObject taskPopup = Picture("TaskPopup", canvas, 0, 0, true, false);
-        taskPopup.transform.localScale = new Vector3(0, 0, 0);
-        Label("TaskLevel", taskPopup);
-        GameObject[] taskTexts = new GameObject[3];
-        for (int t = 0; t < 3; t++)
-        {
-            taskTexts[t] = Obj("TaskText" + (t + 1), taskPopup, 0, 0, false);
-            for (int k = 0; k < (t == 1 ? 3 : 2); k++) Label("TaskText" + (t + 1) + "Value" + k, taskTexts[t]);
-        }
-        GameObject taskOk = Picture("TaskOK", taskPopup);
-        var taskScale = taskPopup.AddComponent<TweenScale>();
-        taskScale.from = new Vector3(0, 0, 0);
-        taskScale.to = Vector3.one;
-        taskScale.duration = 0.3f;
-        taskScale.enabled = false;
-        GameObject tuts = Picture("TransBgTuts", canvas);
-        for (int h = 1; h <= 8; h++) Picture("hint" + h, tuts, 0, 0, h == 1);
-        GameObject skip = Picture("SkipButton", tuts);
+        var ui = new Screens(canvas, 8);
+        GameObject transBg = ui.transBg, taskPopup = ui.taskPopup, tuts = ui.tuts, coinsParticle = ui.coinsParticle;
+        GameObject homeButton = ui.homeButton, musicButton = ui.musicButton, soundButton = ui.soundButton;
+        GameObject candyJar = ui.candyJar, candyText = ui.candyText, candyParticles = ui.candyParticles, music = ui.music;
+        GameObject notEnough = ui.notEnough, storePopup = ui.storePopup;
+        GameObject[] taskTexts = ui.taskTexts;
 
         // Grill
         GameObject grill = Obj("Grill", canvas, -400, -200);
@@ -152,42 +123,15 @@ public static class BurgerKitchen
         foreach (string name in new[] { "colaDrink", "fantaDrink", "coffeeDrink" }) Picture(name, drinksMachine).GetComponent<Image>().fillAmount = 0;
         foreach (string name in new[] { "colaParticles", "fantaParticles", "coffeeParticles" }) Particles(name, drinksMachine);
 
-        // Dustbin, candies
+        // Dustbin; the loading screen's letters hop
         GameObject dustbin = Picture("dustbin", canvas, 480, -150);
         Box(dustbin, 80, 80, 0, true);
-        GameObject candy = Picture("Candy", Obj("CandyHolder", canvas), -498, -146, false);
-        Box(candy, 40, 40);
-        GameObject candyJar = Picture("candyHealthJar", canvas, -480, -220);
-        GameObject candyText = Label("CandyText", canvas);
-        GameObject candyParticles = Particles("CandyPartilces", canvas);
-
-        // Popups
-        GameObject fail = Picture("LevelFailPopup", canvas, 1095, -53);
-        for (int k = 0; k < 3; k++) Label("LevelFailValue" + k, fail);
-        GameObject failHome = Picture("FailHome", fail);
-        GameObject failReplay = Picture("FailReplay", fail);
-        GameObject done = Picture("LevelCompletePopup", canvas, 1095, 0);
-        for (int k = 0; k < 3; k++) Label("LevelCompleteValue" + k, done);
-        GameObject doneHome = Picture("DoneHome", done);
-        GameObject doneReplay = Picture("DoneReplay", done);
-        for (int k = 1; k <= 3; k++) Picture("star" + k, done).transform.localScale = new Vector3(0, 0, 0);
-        GameObject next = Picture("NextButton", done);
-        GameObject notEnough = Picture("NotEnoughCoinsPopup", canvas, 1500, 0);
-        GameObject buyCoins = Picture("BuyCoins", notEnough);
         GameObject loading = Picture("LoadingScreen", canvas, 0, 0, true, false);
         var letters = new GameObject[6];
         for (int k = 0; k < letters.Length; k++) letters[k] = Picture("letter" + (k + 1), loading, -100 + 40 * k, 0);
         loading.AddComponent<LoadingScreenAnimations>().letters = letters;
 
-        // Sound and music
-        GameObject sound = Obj("SoundEffects", canvas);
-        sound.AddComponent<AudioSource>();
-        sound.AddComponent<SoundEffects>().audioClips = Enumerable.Range(0, 11).Select(k => new AudioClip { name = "clip" + k }).ToArray();
-        GameObject music = Obj("GamePlayBG", canvas);
-        music.AddComponent<AudioSource>();
-
         // The store
-        GameObject storePopup = Picture("StorePopup", canvas, 1500, 0);
         StoreScript store = Store.Build(storePopup, transBg, taskPopup, candyJar, candyText, true);
         store.CoffeeMachine = coffeeMachine;
         store.DrinksMachine = drinksMachine;
@@ -258,22 +202,10 @@ public static class BurgerKitchen
         }
 
         // Buttons, as the scene wires them
-        OnTap(taskOk, game.TaskOKButton);
         OnPress(tuts, () => tutorial.PointerDown((RectTransform)tuts.transform));
-        OnTap(skip, tutorial.skipButtonClicked);
-        OnTap(pauseButton, () => game.pauseButtonClick((RectTransform)pauseButton.transform));
-        OnTap(playButton, () => game.PlayButtonClick((RectTransform)playButton.transform));
-        OnTap(settingButton, () => game.SettingButton(settingButton));
-        OnTap(homeButton, game.HomeButtonClick);
-        OnTap(musicButton, () => game.musicButton((RectTransform)musicButton.transform));
-        OnTap(soundButton, () => game.SoundButton((RectTransform)soundButton.transform));
-        OnTap(failHome, game.HomeButtonClick);
-        OnTap(failReplay, game.ReplayButtonClick);
-        OnTap(doneHome, game.HomeButtonClick);
-        OnTap(doneReplay, game.ReplayButtonClick);
-        OnTap(next, game.NextLevel);
-        OnTap(buyCoins, game.BuyCoinsButton);
-        OnTap(coinsPlus, store.CoinsPlusButton);
+        OnTap(ui.skip, tutorial.skipButtonClicked);
+        ui.Wire(game.TaskOKButton, game.pauseButtonClick, game.PlayButtonClick, game.SettingButton, game.HomeButtonClick,
+            game.musicButton, game.SoundButton, game.ReplayButtonClick, game.NextLevel, game.BuyCoinsButton, store);
         OnTap(patty2Lock, () => game.Patty2Lock1(patty2Lock));
         OnTap(patty3Lock, () => game.Patty3Lock2(patty3Lock));
         OnTap(bread2Lock, () => game.Bread2Lock3(bread2Lock));
@@ -318,8 +250,7 @@ public static class BurgerKitchen
 
     static void Show(TextWriter o, GameObject customers)
     {
-        o.WriteLine("coins " + TextOf("AccCoins") + " | level coins " + TextOf("levelCoins") + " | target " + TextOf("TotallevelTarget")
-            + " | served " + TextOf("GreenText") + " | missed " + TextOf("RedText") + " | time left " + F(FillOf("loadingbar")));
+        o.WriteLine(Screens.HudLine());
         Popups(o, "TransBgTuts", "TaskPopup", "LevelFailPopup", "LevelCompletePopup", "NotEnoughCoinsPopup", "StorePopup", "LoadingScreen");
         foreach (Transform c in customers.transform)
         {
