@@ -28,6 +28,8 @@ static class Play
         TouchTools.imageToMove = TouchTools2.imageToMove = null;
         CollisionCheck2.LevelDone = false;
         CollisionCheck2.CoinsEarned = CollisionCheck2.customerHandle = 0;
+        // The pizza kitchen's miss count is static and only reset on leaving the level.
+        typeof(GameplayScript2).GetField("customerNotHandle", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, 0);
         if (!firstPlay) { PlayerPrefs.SetInt("BurgerOnce", 1); PlayerPrefs.SetInt("PizzaOnce", 1); }
         Screen = new StringWriter();
         Host.Out = Screen;
@@ -77,5 +79,34 @@ static class Orders
     public static int ServingCount(int customer)
     {
         return (int)typeof(StaticVariables).GetField("orderServingCount" + customer).GetValue(null);
+    }
+}
+
+static class PizzaOrders
+{
+    // Gives a pizza customer who has arrived a known order: a recipe and side items (1-3 shakes,
+    // 4-6 fries).
+    public static void Set(int customer, string recipe, int side, int third = 0)
+    {
+        StaticVariables2.CustomerRecipes[customer - 1] = recipe;
+        typeof(GameplayScript2).GetField("OtherRecipeItems" + customer).SetValue(null, side);
+        typeof(GameplayScript2).GetField("ThirdRecipeItems" + customer).SetValue(null, third);
+    }
+
+    public static int ServingCount(int customer)
+    {
+        return (int)typeof(StaticVariables2).GetField("orderServingCount" + customer).GetValue(null);
+    }
+
+    // Ketchup and cheese on the circular maker, baked in oven slot 1 and popped out.
+    public static void BakeKetchupCheese()
+    {
+        Play.Tap("circulaPizzaIcon");
+        Play.Drag("tomatoIcon", "circularPizza1");
+        Play.Drag("cheeseIcon", "circularPizza1");
+        Play.Drag("circularPizza1", "slot1");
+        Play.Wait(6);
+        Play.Tap("popOutPizza1");
+        Play.Wait(0.5f);
     }
 }
