@@ -152,17 +152,17 @@ public static class Host
         if (go == null || target == null) { Out.WriteLine("no object named " + (go == null ? name : targetName) + " on screen"); return false; }
         if (go.GetComponent<EventTrigger>() == null) { Out.WriteLine(name + " cannot be dragged"); return false; }
         Vector3 from = go.transform.position, to = target.transform.position;
-        Engine.SetInput(from, true, true, false);
+        Engine.SetInput(from, false);
         Fire(go, EventTriggerType.BeginDrag);
         Engine.Frame();
         const int steps = 6;
         for (int i = 1; i <= steps; i++)
         {
-            Engine.SetInput(from + (to - from) * (i / (float)steps), false, true, false);
+            Engine.SetInput(from + (to - from) * (i / (float)steps), false);
             Fire(go, EventTriggerType.Drag);
             Engine.Frame();
         }
-        Engine.SetInput(to, false, false, true);
+        Engine.SetInput(to, true);
         Engine.Frame();
         // The event system sends the end of the drag after the scripts' updates of the release frame.
         Fire(go, EventTriggerType.EndDrag);

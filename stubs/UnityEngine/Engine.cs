@@ -38,12 +38,10 @@ namespace UnityEngine
             return pendingOperation;
         }
 
-        // The pointer for the next frame: where it is, and whether the button went down, is held or came up.
-        public static void SetInput(Vector3 mousePosition, bool down, bool held, bool up)
+        // The pointer for the next frame: where it is, and whether the button came up.
+        public static void SetInput(Vector3 mousePosition, bool up)
         {
             Input.mousePosition = mousePosition;
-            Input.down = down;
-            Input.held = held;
             Input.up = up;
         }
 
@@ -80,7 +78,7 @@ namespace UnityEngine
             CheckTriggers();
             foreach (Object o in destroyQueue.ToList()) DestroyNow(o);
             destroyQueue.Clear();
-            Input.down = Input.up = false;
+            Input.up = false;
             if (pendingScene != null) LoadPendingScene();
         }
 
@@ -96,7 +94,7 @@ namespace UnityEngine
             sceneName = "";
             Time.timeScale = 1f;
             Time.scaledTime = 0;
-            SetInput(Vector3.zero, false, false, false);
+            SetInput(Vector3.zero, false);
             PlayerPrefs.DeleteAll();
         }
 

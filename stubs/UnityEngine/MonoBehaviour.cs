@@ -22,7 +22,6 @@ namespace UnityEngine
         {
             invokes.Add(new Invocation { method = methodName, time = Time.scaledTime + time, repeat = repeatRate });
         }
-        public void CancelInvoke() { invokes.Clear(); }
         public void CancelInvoke(string methodName) { invokes.RemoveAll(i => i.method == methodName); }
 
         public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }

@@ -68,13 +68,12 @@ namespace UnityEngine
         public bool activeInHierarchy { get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
         public void SetActive(bool value) { active = value; }
 
-        public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-        public Component AddComponent(Type type)
+        public T AddComponent<T>() where T : Component
         {
-            Component c = (Component)Activator.CreateInstance(type, true);
+            Component c = (Component)Activator.CreateInstance(typeof(T), true);
             c.gameObject = this;
             components.Add(c);
-            return c;
+            return (T)c;
         }
 
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }

@@ -9,13 +9,12 @@ namespace UnityEngine
     public class Collider2D : Behaviour
     {
         public bool isTrigger;
-        public Vector2 offset;
         public Vector2 size = new Vector2(1f, 1f);
 
         internal Rect Bounds()
         {
             Vector3 p = transform.position;
-            return new Rect(p.x + offset.x - size.x / 2f, p.y + offset.y - size.y / 2f, size.x, size.y);
+            return new Rect(p.x - size.x / 2f, p.y - size.y / 2f, size.x, size.y);
         }
     }
 

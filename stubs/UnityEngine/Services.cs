@@ -11,7 +11,6 @@ namespace UnityEngine
         public static float timeScale = 1f;
         public static float deltaTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
-        public static float time { get { return (float)scaledTime; } }
 
         internal static void Advance(float frame)
         {
@@ -26,7 +25,6 @@ namespace UnityEngine
         static System.Random generator = new System.Random();
         public static void InitState(int seed) { generator = new System.Random(seed); }
         public static int Range(int min, int max) { return max <= min ? min : generator.Next(min, max); }
-        public static float Range(float min, float max) { return min + (float)generator.NextDouble() * (max - min); }
     }
 
     // Kept in memory; a missing key reads 0 or "".
@@ -78,10 +76,8 @@ namespace UnityEngine
 
     public static class Input
     {
-        internal static bool down, held, up;
+        internal static bool up;
         public static Vector3 mousePosition { get; internal set; }
-        public static bool GetMouseButtonDown(int button) { return button == 0 && down; }
-        public static bool GetMouseButton(int button) { return button == 0 && held; }
         public static bool GetMouseButtonUp(int button) { return button == 0 && up; }
     }
 
