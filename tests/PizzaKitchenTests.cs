@@ -155,20 +155,20 @@ public class PizzaKitchenTests
     {
         PizzaRunning(1);
         int c = Customer();
-        PizzaOrders.Set(c, "K1C1P1", 1);
-        PizzaOrders.BakeKetchupCheese();
+        Orders.Pizza(c, "K1C1P1", 1);
+        Orders.BakeKetchupCheese();
         Drag("circularPizzaBaked1", "Maincharacter" + c);
         Assert.True(Find("circularPizzaBaked1"));
-        Assert.Equal(1, PizzaOrders.ServingCount(c));
+        Assert.Equal(1, Orders.PizzaServingCount(c));
         Wait(0.5f);
 
-        PizzaOrders.Set(c, "C1K1", 1);
+        Orders.Pizza(c, "C1K1", 1);
         Drag("circularPizzaBaked1", "Maincharacter" + c);
         Wait(0.5f);
         Assert.False(Find("circularPizzaBaked1"));
         Assert.False(Image("order" + c + "Image1").enabled);
         Assert.Equal("", StaticVariables2.CustomerRecipes[c - 1]);
-        Assert.Equal(0, PizzaOrders.ServingCount(c));
+        Assert.Equal(0, Orders.PizzaServingCount(c));
         Assert.Equal(10 + 5, (int)typeof(CollisionCheck2).GetField("CoinsForCustomer" + c).GetValue(Kitchen));
     }
 
@@ -177,8 +177,8 @@ public class PizzaKitchenTests
     {
         PizzaRunning(1);
         int c = Customer();
-        PizzaOrders.Set(c, "K1C1", 1);
-        PizzaOrders.BakeKetchupCheese();
+        Orders.Pizza(c, "K1C1", 1);
+        Orders.BakeKetchupCheese();
         Drag("circularPizzaBaked1", "popOutReservedPizza1");
         Assert.False(Find("circularPizzaBaked1"));
         Assert.True(Find("ReservedCircularPizza1"));
@@ -189,7 +189,7 @@ public class PizzaKitchenTests
         Drag("ReservedCircularPizza1", "Maincharacter" + c);
         Wait(0.5f);
         Assert.False(Find("ReservedCircularPizza1"));
-        Assert.Equal(0, PizzaOrders.ServingCount(c));
+        Assert.Equal(0, Orders.PizzaServingCount(c));
     }
 
     [Fact]
@@ -206,11 +206,11 @@ public class PizzaKitchenTests
         Tap("circulaPizzaIcon");
         Assert.False(Image("ketchup").enabled);
 
-        PizzaOrders.BakeKetchupCheese();
+        Orders.BakeKetchupCheese();
         Drag("circularPizzaBaked1", "dustbin");
         Assert.False(Find("circularPizzaBaked1"));
 
-        PizzaOrders.BakeKetchupCheese();
+        Orders.BakeKetchupCheese();
         Drag("circularPizzaBaked1", "popOutReservedPizza1");
         Tap("popOutReservedPizza1");
         Wait(0.5f);
@@ -225,15 +225,15 @@ public class PizzaKitchenTests
         PizzaRunning(11);
         Wait(6);
         int c = Customer();
-        PizzaOrders.Set(c, "K1C1", 2, 6);
+        Orders.Pizza(c, "K1C1", 2, 6);
         Drag("shakeGlass2", "Maincharacter" + c);
-        Assert.Equal(2, PizzaOrders.ServingCount(c));
+        Assert.Equal(2, Orders.PizzaServingCount(c));
         Tap("shakeButton2");
         Wait(4);
         Assert.Equal("Shakes/Chocolate/8", Sprite("shakeGlass2"));
         Assert.Equal("19", Text("shake2Count"));
         Drag("shakeGlass2", "Maincharacter" + c);
-        Assert.Equal(1, PizzaOrders.ServingCount(c));
+        Assert.Equal(1, Orders.PizzaServingCount(c));
         Assert.False(Image("order" + c + "Image2").enabled);
         Assert.Equal("NotMove", Find("shakeGlass2").tag);
 
@@ -243,7 +243,7 @@ public class PizzaKitchenTests
         Drag("friesItem3", "Maincharacter" + c);
         Wait(1);
         Assert.False(Find("friesItem3"));
-        Assert.Equal(0, PizzaOrders.ServingCount(c));
+        Assert.Equal(0, Orders.PizzaServingCount(c));
         Assert.False(Image("order" + c + "Image3").enabled);
         Assert.Equal(15, (int)typeof(CollisionCheck2).GetField("CoinsForCustomer" + c).GetValue(Kitchen));
     }
@@ -252,11 +252,11 @@ public class PizzaKitchenTests
     static void ServeNextCustomer()
     {
         int c = Customer();
-        bool two = PizzaOrders.ServingCount(c) == 2;
-        PizzaOrders.Set(c, "K1C1", 4, two ? 5 : 0);
+        bool two = Orders.PizzaServingCount(c) == 2;
+        Orders.Pizza(c, "K1C1", 4, two ? 5 : 0);
         Tap("friesMachine1");
         Tap("friesMachine2");
-        PizzaOrders.BakeKetchupCheese();
+        Orders.BakeKetchupCheese();
         Drag("circularPizzaBaked1", "Maincharacter" + c);
         Wait(1);
         Drag("friesItem1", "Maincharacter" + c);

@@ -67,36 +67,21 @@ static class Play
 
 static class Orders
 {
-    // Gives a burger customer who has arrived a known order: a recipe and side items (1 cola,
-    // 2 fanta, 3 coffee, 4-6 fries, 7-9 chicken).
-    public static void Burger(int customer, string recipe, int side, int third = 0)
+    // Gives a customer who has arrived a known order: a recipe and side items (burger: 1 cola,
+    // 2 fanta, 3 coffee, 4-6 fries, 7-9 chicken; pizza: 1-3 shakes, 4-6 fries).
+    public static void Burger(int customer, string recipe, int side, int third = 0) { Set(typeof(GamePlayScript), StaticVariables.CustomerRecipes, customer, recipe, side, third); }
+    public static void Pizza(int customer, string recipe, int side, int third = 0) { Set(typeof(GameplayScript2), StaticVariables2.CustomerRecipes, customer, recipe, side, third); }
+
+    static void Set(Type manager, string[] recipes, int customer, string recipe, int side, int third)
     {
-        StaticVariables.CustomerRecipes[customer - 1] = recipe;
-        typeof(GamePlayScript).GetField("OtherRecipeItems" + customer).SetValue(null, side);
-        typeof(GamePlayScript).GetField("ThirdRecipeItems" + customer).SetValue(null, third);
+        recipes[customer - 1] = recipe;
+        manager.GetField("OtherRecipeItems" + customer).SetValue(null, side);
+        manager.GetField("ThirdRecipeItems" + customer).SetValue(null, third);
     }
 
-    public static int ServingCount(int customer)
-    {
-        return (int)typeof(StaticVariables).GetField("orderServingCount" + customer).GetValue(null);
-    }
-}
-
-static class PizzaOrders
-{
-    // Gives a pizza customer who has arrived a known order: a recipe and side items (1-3 shakes,
-    // 4-6 fries).
-    public static void Set(int customer, string recipe, int side, int third = 0)
-    {
-        StaticVariables2.CustomerRecipes[customer - 1] = recipe;
-        typeof(GameplayScript2).GetField("OtherRecipeItems" + customer).SetValue(null, side);
-        typeof(GameplayScript2).GetField("ThirdRecipeItems" + customer).SetValue(null, third);
-    }
-
-    public static int ServingCount(int customer)
-    {
-        return (int)typeof(StaticVariables2).GetField("orderServingCount" + customer).GetValue(null);
-    }
+    public static int ServingCount(int customer) { return Count(typeof(StaticVariables), customer); }
+    public static int PizzaServingCount(int customer) { return Count(typeof(StaticVariables2), customer); }
+    static int Count(Type statics, int customer) { return (int)statics.GetField("orderServingCount" + customer).GetValue(null); }
 
     // Ketchup and cheese on the circular maker, baked in oven slot 1 and popped out.
     public static void BakeKetchupCheese()
