@@ -30,11 +30,6 @@ public static class BurgerKitchen
         }
 
         var ui = new Screens(canvas, 8);
-        GameObject transBg = ui.transBg, taskPopup = ui.taskPopup, tuts = ui.tuts, coinsParticle = ui.coinsParticle;
-        GameObject homeButton = ui.homeButton, musicButton = ui.musicButton, soundButton = ui.soundButton;
-        GameObject candyJar = ui.candyJar, candyText = ui.candyText, candyParticles = ui.candyParticles, music = ui.music;
-        GameObject notEnough = ui.notEnough, storePopup = ui.storePopup;
-        GameObject[] taskTexts = ui.taskTexts;
 
         // Grill
         GameObject grill = Obj("Grill", canvas, -400, -200);
@@ -132,12 +127,9 @@ public static class BurgerKitchen
         loading.AddComponent<LoadingScreenAnimations>().letters = letters;
 
         // The store
-        StoreScript store = Store.Build(storePopup, transBg, taskPopup, candyJar, candyText, true);
+        StoreScript store = Store.Build(ui, friesMachines, true);
         store.CoffeeMachine = coffeeMachine;
         store.DrinksMachine = drinksMachine;
-        store.friesMachine1 = friesMachines[0];
-        store.friesMachine2 = friesMachines[1];
-        store.friesMachine3 = friesMachines[2];
         store.NewCoffeeMachine = Sprite("NewCoffeeMachine");
         store.NewDrinksMachine = Sprite("NewDrinksMachine");
 
@@ -159,22 +151,22 @@ public static class BurgerKitchen
         items.FriesMachine1 = friesMachines[0]; items.FriesMachine2 = friesMachines[1]; items.FriesMachine3 = friesMachines[2];
         items.breadItem1 = breads[0]; items.breadItem2 = breads[1]; items.breadItem3 = breads[2];
         items.bunItem1 = buns[0]; items.bunItem2 = buns[1]; items.bunItem3 = buns[2];
-        items.coinsParticle = coinsParticle;
+        items.coinsParticle = ui.coinsParticle;
 
         var game = manager.AddComponent<GamePlayScript>();
-        game.dustbin = dustbin; game.TaskPopup = taskPopup; game.TransBgTuts = tuts;
-        game.TaskText1 = taskTexts[0]; game.TaskText2 = taskTexts[1]; game.TaskText3 = taskTexts[2];
-        game.coinsParticle = coinsParticle; game.SmokeParticle = GameObject.Find("PattySmokeParticles1"); game.GamePlayBG = music;
-        game.CandyText = candyText; game.CandyJar = candyJar;
+        game.dustbin = dustbin; game.TaskPopup = ui.taskPopup; game.TransBgTuts = ui.tuts;
+        game.TaskText1 = ui.taskTexts[0]; game.TaskText2 = ui.taskTexts[1]; game.TaskText3 = ui.taskTexts[2];
+        game.coinsParticle = ui.coinsParticle; game.SmokeParticle = GameObject.Find("PattySmokeParticles1"); game.GamePlayBG = ui.music;
+        game.CandyText = ui.candyText; game.CandyJar = ui.candyJar;
         game.Patty2LockImage1 = patty2Lock; game.Patty2LockImage2 = patty3Lock; game.Bread2LockImage3 = bread2Lock; game.Bread3LockImage4 = bread3Lock;
         game.Bun2LockImage5 = bun2Lock; game.Bun3LockImage6 = bun3Lock; game.ChickenItem2LockImage7 = chickenLock;
         game.CoffeeCupReady = Sprite("CoffeeCupReady"); game.CoffeeCupEmpty = Sprite("CoffeeCupEmpty"); game.CoffeeCup = coffeeCup;
-        game.settingHomeBtn = homeButton; game.MusicBtn = musicButton; game.SoundBtn = soundButton; game.TransBg = transBg;
+        game.settingHomeBtn = ui.homeButton; game.MusicBtn = ui.musicButton; game.SoundBtn = ui.soundButton; game.TransBg = ui.transBg;
         game.musicOn = Sprite("musicOn"); game.musicOff = Sprite("musicOff"); game.soundOn = Sprite("soundOn"); game.soundOff = Sprite("soundOff");
-        game.LoadingScreen = loading; game.NotEnoughCoinsPopup = notEnough; game.ChickenItemMenu = chickenMenu; game.StorePopup = storePopup;
+        game.LoadingScreen = loading; game.NotEnoughCoinsPopup = ui.notEnough; game.ChickenItemMenu = chickenMenu; game.StorePopup = ui.storePopup;
 
         var tutorial = manager.AddComponent<CollisionCheck>();
-        tutorial.TransBg = transBg; tutorial.TransBgTuts = tuts; tutorial.TaskPopup = taskPopup;
+        tutorial.TransBg = ui.transBg; tutorial.TransBgTuts = ui.tuts; tutorial.TaskPopup = ui.taskPopup;
         var touch = manager.AddComponent<TouchTools>();
         touch.movingCheese = movingCheese; touch.movingSalid = movingSalid;
         manager.AddComponent<Exit>();
@@ -198,11 +190,11 @@ public static class BurgerKitchen
         for (int i = 1; i <= 4; i++)
         {
             var candyScript = GameObject.Find("Maincharacter" + i).AddComponent<CandyIncreaseHealth>();
-            candyScript.Category = 1; candyScript.CandyPartilces = candyParticles; candyScript.CandyJar = candyJar; candyScript.CandyText = candyText;
+            candyScript.Category = 1; candyScript.CandyPartilces = ui.candyParticles; candyScript.CandyJar = ui.candyJar; candyScript.CandyText = ui.candyText;
         }
 
         // Buttons, as the scene wires them
-        OnPress(tuts, () => tutorial.PointerDown((RectTransform)tuts.transform));
+        OnPress(ui.tuts, () => tutorial.PointerDown((RectTransform)ui.tuts.transform));
         OnTap(ui.skip, tutorial.skipButtonClicked);
         ui.Wire(game.TaskOKButton, game.pauseButtonClick, game.PlayButtonClick, game.SettingButton, game.HomeButtonClick,
             game.musicButton, game.SoundButton, game.ReplayButtonClick, game.NextLevel, game.BuyCoinsButton, store);
@@ -222,7 +214,7 @@ public static class BurgerKitchen
 
         // Drags, as the scene wires them
         foreach (GameObject go in patties.Concat(steaks).Concat(breads).Concat(buns).Concat(fries)
-            .Concat(new[] { cola, fanta, coffeeCup, cheeseIcon, saladIcon, candyJar }))
+            .Concat(new[] { cola, fanta, coffeeCup, cheeseIcon, saladIcon, ui.candyJar }))
             OnDrag(go, touch.BeginDrag, touch.Drag, touch.EndDeag);
 
         Screen = o => Show(o, customers);

@@ -114,12 +114,9 @@ public static class PizzaKitchen
         GameObject dustbin = Picture("dustbin", canvas, 480, -400);
         Box(dustbin, 80, 80, Character);
 
-        StoreScript store = Store.Build(ui.storePopup, ui.transBg, ui.taskPopup, ui.candyJar, ui.candyText, false);
+        StoreScript store = Store.Build(ui, friesMachines, false);
         store.shakesMachine = shakes;
         store.OvenMachine = oven;
-        store.friesMachine1 = friesMachines[0];
-        store.friesMachine2 = friesMachines[1];
-        store.friesMachine3 = friesMachines[2];
         store.NewShakeMachine = Sprite("NewShakeMachine");
         store.NewOvenMachine = Sprite("NewOvenMachine");
 

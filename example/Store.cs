@@ -4,15 +4,19 @@ using static Host;
 
 public static class Store
 {
-    public static StoreScript Build(GameObject popup, GameObject transBg, GameObject taskPopup, GameObject candyJar, GameObject candyText, bool burger)
+    public static StoreScript Build(Screens ui, GameObject[] friesMachines, bool burger)
     {
+        GameObject popup = ui.storePopup;
         var store = popup.AddComponent<StoreScript>();
-        store.TransBg = transBg;
+        store.TransBg = ui.transBg;
         store.StorePopup = popup;
-        store.TaskPopup = taskPopup;
+        store.TaskPopup = ui.taskPopup;
         store.TotalAccCoins = GameObject.Find("AccCoins");
-        store.CandyJar = candyJar;
-        store.CandyText = candyText;
+        store.CandyJar = ui.candyJar;
+        store.CandyText = ui.candyText;
+        store.friesMachine1 = friesMachines[0];
+        store.friesMachine2 = friesMachines[1];
+        store.friesMachine3 = friesMachines[2];
         store.Rectangle = Picture("Rectangle", popup);
         store.Rectangle1 = Sprite("Rectangle1"); store.Rectangle2 = Sprite("Rectangle2");
         store.Rectangle3 = Sprite("Rectangle3"); store.Rectangle4 = Sprite("Rectangle4");

@@ -183,7 +183,7 @@ public class PizzaKitchenTests
         Assert.False(Find("circularPizzaBaked1"));
         Assert.True(Find("ReservedCircularPizza1"));
         Assert.Equal("NotMove", Find("ReservedCircularPizza1").tag);
-        Assert.True(Image("ReservedCircularPizza1/ketchup".Split('/')[0]).transform.GetChild(0).GetComponent<Image>().enabled);
+        Assert.True(Find("ReservedCircularPizza1").transform.GetChild(0).GetComponent<Image>().enabled);
         Tap("popOutReservedPizza1");
         Wait(0.5f);
         Drag("ReservedCircularPizza1", "Maincharacter" + c);

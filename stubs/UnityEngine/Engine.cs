@@ -58,7 +58,7 @@ namespace UnityEngine
             frameCount++;
             Time.Advance(FrameTime);
             List<MonoBehaviour> scripts = objects.SelectMany(go => go.components.OfType<MonoBehaviour>()).ToList();
-            foreach (MonoBehaviour b in scripts.ToList())
+            foreach (MonoBehaviour b in scripts)
                 if (Runs(b) && !b.started) { b.started = true; Call(b, "Start"); }
             foreach (MonoBehaviour b in scripts)
                 if (Runs(b) && b.started) Call(b, "Update");
