@@ -48,7 +48,7 @@ public partial class CollisionCheck2 : MonoBehaviour {
 	public GameObject TransBgTuts;
 	public GameObject TaskPopup;
 
-	// Coins built up per customer and per pizza lane (a topping adds 5).
+	// Coins built up per customer, and the value of the pizza a lane serves (5 a topping).
 	public int CoinsForCustomer1;
 	public int CoinsForCustomer2;
 	public int CoinsForCustomer3;
@@ -161,8 +161,8 @@ public partial class CollisionCheck2 : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// A topping copy on a raw pizza: the topping shows, its stock is spent and the pizza is worth
-	/// 5 more. Each topping goes on a pizza once, and only while there is stock.
+	/// A topping copy on a raw pizza: the topping shows and its stock is spent. Each topping goes
+	/// on a pizza once, and only while there is stock.
 	/// </summary>
 	void ToppingDropped(GameObject copy){
 		int topping = System.Array.IndexOf (toppingCopies, copy.name);
@@ -181,7 +181,6 @@ public partial class CollisionCheck2 : MonoBehaviour {
 		icon.tag = "NotMove";
 		StartCoroutine ("DelayAfterCollision", icon);
 		StaticVariables2.ItemsQuantity [stocks [topping]]--;
-		PizzaCoins (lane) += 5;
 	}
 
 	/// <summary>
@@ -204,7 +203,6 @@ public partial class CollisionCheck2 : MonoBehaviour {
 			StartCoroutine ("BurntAnimation", baked);
 		} else if (target.name == "dustbin") {
 			DustbinCollisionBeforeBaked (raw);
-			PizzaCoins (lane) = 0;
 			StartCoroutine ("DustBinAnimation", target.gameObject);
 		} else {
 			return;
@@ -228,7 +226,6 @@ public partial class CollisionCheck2 : MonoBehaviour {
 		if (target.name == "dustbin") {
 			ResetBurn (lane);
 			DustbinCollisionAfterBaked (baked);
-			PizzaCoins (lane) = 0;
 			StartCoroutine ("DustBinAnimation", target.gameObject);
 			baked.SetActive (false);
 		} else if (IsBurnt (lane)) {
@@ -261,7 +258,6 @@ public partial class CollisionCheck2 : MonoBehaviour {
 		if (target == null)
 			return;
 		if (target.name == "dustbin") {
-			PizzaCoins (lane) = 0;
 			StartCoroutine ("DustBinAnimation", target.gameObject);
 		} else if (!target.name.StartsWith ("Maincharacter") || !ServePizza (reserved, lane, target.gameObject)) {
 			return;
@@ -272,7 +268,7 @@ public partial class CollisionCheck2 : MonoBehaviour {
 
 	/// <summary>
 	/// Serves a pizza whose toppings match the customer's order: the order is taken off and the
-	/// lane's serve pays the customer. A pizza that does not match stays.
+	/// lane's serve pays the customer this pizza's value. A pizza that does not match stays.
 	/// </summary>
 	bool ServePizza(GameObject pizza, int lane, GameObject customer){
 		int seat = int.Parse (customer.name.Substring ("Maincharacter".Length));
@@ -285,6 +281,7 @@ public partial class CollisionCheck2 : MonoBehaviour {
 		}
 		StaticVariables2.CustomerRecipes [seat - 1] = string.Empty;
 		GameObject.Find ("order" + seat + "Image1").GetComponent<Image> ().enabled = false;
+		PizzaCoins (lane) = 5 * System.Array.FindAll (order, code => code != string.Empty).Length;
 		StartCoroutine (serveRoutines [lane], customer);
 		return true;
 	}

@@ -103,17 +103,14 @@ public class PizzaKitchenTests
         Drag("oliveIcon", "circularPizza1");
         Assert.True(Image("olives").enabled);
         Assert.Equal(19, StaticVariables2.ItemsQuantity[5]);
-        Assert.Equal(5, Kitchen.CoinsCircular1);
         Assert.False(Image("movingOlive").enabled);
         Wait(1);
         Drag("oliveIcon", "circularPizza1");
         Assert.Equal(19, StaticVariables2.ItemsQuantity[5]);
-        Assert.Equal(5, Kitchen.CoinsCircular1);
 
         StaticVariables2.ItemsQuantity[9] = 0;
         Drag("MeatIcon", "circularPizza1");
         Assert.False(Find("circularPizza1").transform.GetChild(5).GetComponent<Image>().enabled);
-        Assert.Equal(5, Kitchen.CoinsCircular1);
     }
 
     [Fact]
@@ -156,7 +153,22 @@ public class PizzaKitchenTests
         PizzaRunning(1);
         int c = Customer();
         Orders.Pizza(c, "K1C1P1", 1);
-        Orders.BakeKetchupCheese();
+        Tap("circulaPizzaIcon");
+        Drag("tomatoIcon", "circularPizza1");
+        Drag("cheeseIcon", "circularPizza1");
+        Drag("circularPizza1", "slot1");
+        // While it bakes, the same maker tops a pizza that is binned and then one like it.
+        Wait(0.5f);
+        Tap("circulaPizzaIcon");
+        Drag("tomatoIcon", "circularPizza1");
+        Drag("circularPizza1", "dustbin");
+        Wait(0.5f);
+        Tap("circulaPizzaIcon");
+        Drag("tomatoIcon", "circularPizza1");
+        Drag("cheeseIcon", "circularPizza1");
+        Wait(5);
+        Tap("popOutPizza1");
+        Wait(0.5f);
         Drag("circularPizzaBaked1", "Maincharacter" + c);
         Assert.True(Find("circularPizzaBaked1"));
         Assert.Equal(1, Orders.PizzaServingCount(c));
@@ -170,6 +182,16 @@ public class PizzaKitchenTests
         Assert.Equal("", StaticVariables2.CustomerRecipes[c - 1]);
         Assert.Equal(0, Orders.PizzaServingCount(c));
         Assert.Equal(10 + 5, (int)typeof(CollisionCheck2).GetField("CoinsForCustomer" + c).GetValue(Kitchen));
+
+        int d = NextCustomer(StaticVariables2.point5, c);
+        Orders.Pizza(d, "K1C1", 1);
+        Drag("circularPizza1", "slot1");
+        Wait(6);
+        Tap("popOutPizza1");
+        Wait(0.5f);
+        Drag("circularPizzaBaked1", "Maincharacter" + d);
+        Wait(0.5f);
+        Assert.Equal(10 + 5, (int)typeof(CollisionCheck2).GetField("CoinsForCustomer" + d).GetValue(Kitchen));
     }
 
     [Fact]
@@ -200,7 +222,6 @@ public class PizzaKitchenTests
         Drag("tomatoIcon", "circularPizza1");
         Drag("circularPizza1", "dustbin");
         Assert.False(Find("circularPizza1"));
-        Assert.Equal(0, Kitchen.CoinsCircular1);
         Wait(0.05f);
         Assert.Equal("Dustbin/open", Sprite("dustbin"));
         Tap("circulaPizzaIcon");
@@ -216,7 +237,6 @@ public class PizzaKitchenTests
         Wait(0.5f);
         Drag("ReservedCircularPizza1", "dustbin");
         Assert.False(Find("ReservedCircularPizza1"));
-        Assert.Equal(0, Kitchen.CoinsCircular1);
     }
 
     [Fact]
