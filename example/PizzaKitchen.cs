@@ -94,7 +94,7 @@ public static class PizzaKitchen
             CastEnds(glasses[i], 3);
             shakeButtons[i] = Picture("shakeButton" + (i + 1), shakes, glassHomes[i].x, 0);
             Particles("shakeParticles" + (i + 1), shakes);
-            Label("shake" + (i + 1) + "Count", shakes, "20");
+            Label("shake" + (i + 1) + "Count", shakes);
         }
         GameObject fryer = Obj("Fries", canvas, 0, -200);
         Vector3[] friesHomes = { new Vector3(-276, -148, 0), new Vector3(-358, -149, 0), new Vector3(-433, -148, 0) };

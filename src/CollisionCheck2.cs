@@ -114,6 +114,14 @@ public partial class CollisionCheck2 : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("FriesMachine") == 1) {
 			FriesCookingTime = 0.015f;
 		}
+		// The stock bought in the store ("StockValue") is delivered to every item once, here.
+		for (int i = 0; i < StaticVariables2.ItemsQuantity.Length; i++) {
+			StaticVariables2.ItemsQuantity [i] += PlayerPrefs.GetInt ("StockValue");
+		}
+		PlayerPrefs.SetInt ("StockValue", 0);
+		for (int i = 0; i < 3; i++) {
+			GameObject.Find ("shake" + (i + 1) + "Count").GetComponent<Text> ().text = string.Format ("{0:00}", StaticVariables2.ItemsQuantity [stock12 + i]);
+		}
 		rawPizzas = new GameObject[]{ circularPizza1, circularPizza2, squaredPizza1, squaredPizza2 };
 		bakedPizzas = new GameObject[]{ circularPizzaBaked1, circularPizzaBaked2, squaredPizzaBaked1, squaredPizzaBaked2 };
 		reservedPizzas = new GameObject[]{ ReservedCircularPizza1, ReservedCircularPizza2, ReservedSquaredPizza1, ReservedSquaredPizza2 };

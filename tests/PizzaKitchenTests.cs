@@ -320,6 +320,23 @@ public class PizzaKitchenTests
     }
 
     [Fact]
+    public void StockBoughtInTheStoreReachesEveryItemWhenTheLevelIsReplayed()
+    {
+        PizzaRunning(17, coins: 200);
+        Tap("CoinsPlus");
+        Wait(0.3f);
+        Tap("StoreTab3");
+        Tap("Stock20");
+        Tap("StoreClose");
+        Wait(43);
+        Tap("FailReplay");
+        Wait(1.2f);
+        Assert.All(StaticVariables2.ItemsQuantity, count => Assert.Equal(40, count));
+        Assert.Equal(0, PlayerPrefs.GetInt("StockValue"));
+        Assert.Equal("40", Text("shake3Count"));
+    }
+
+    [Fact]
     public void ACandyOnACustomerRefillsThePatienceBarInTheOrderBubble()
     {
         PizzaRunning(1, candies: 3);
