@@ -17,11 +17,13 @@ public static class Host
     public static Action<TextWriter> Screen;
 
     public const int Character = 8, BreadAndBun = 9;
+    // The size of the layout the scenes use, centred on the Canvas; what lies beyond it is off screen.
+    public const float Width = 1280, Height = 960;
 
     // Builds the scenes the game loads by name, in build order.
     public static void RegisterScenes()
     {
-        Engine.RegisterScene("SelectionScene2", () => { });
+        Engine.RegisterScene("SelectionScene2", () => { Screen = o => o.WriteLine("the level-select screen is up; it is not part of this program"); });
         Engine.RegisterScene("BurgerKitchen", BurgerKitchen.Build);
         Engine.RegisterScene("PizzaKitchen", PizzaKitchen.Build);
     }
@@ -134,10 +136,20 @@ public static class Host
 
     // ---- a player's actions ----
 
+    // A hidden picture, or what lies off screen or under a popup scaled to 0, takes no tap or drag.
+    static bool Touchable(GameObject go)
+    {
+        Image image = go.GetComponent<Image>();
+        Vector3 at = go.transform.position;
+        if ((image != null && !image.enabled) || Math.Abs(at.x) > Width / 2 || Math.Abs(at.y) > Height / 2) return false;
+        for (Transform t = go.transform; t != null; t = t.parent) if (t.localScale.x < 0.01f) return false;
+        return true;
+    }
+
     public static bool Tap(string name)
     {
         GameObject go = GameObject.Find(name);
-        if (go == null) { Out.WriteLine("no object named " + name + " on screen"); return false; }
+        if (go == null || !Touchable(go)) { Out.WriteLine("no object named " + name + " on screen"); return false; }
         Button button = go.GetComponent<Button>();
         if (button != null && button.interactable) { button.onClick.Invoke(); return true; }
         if (Fire(go, EventTriggerType.PointerDown)) return true;
@@ -149,7 +161,8 @@ public static class Host
     public static bool Drag(string name, string targetName)
     {
         GameObject go = GameObject.Find(name), target = GameObject.Find(targetName);
-        if (go == null || target == null) { Out.WriteLine("no object named " + (go == null ? name : targetName) + " on screen"); return false; }
+        bool found = go != null && Touchable(go);
+        if (!found || target == null) { Out.WriteLine("no object named " + (found ? targetName : name) + " on screen"); return false; }
         if (go.GetComponent<EventTrigger>() == null) { Out.WriteLine(name + " cannot be dragged"); return false; }
         Vector3 from = go.transform.position, to = target.transform.position;
         Engine.SetInput(from, false);
@@ -216,6 +229,7 @@ public static class Host
         }
         Text text = go.GetComponent<Text>();
         if (text != null) parts.Add("text \"" + text.text + "\"");
+        if (go.transform.localScale != Vector3.one) parts.Add("scale " + go.transform.localScale);
         if (go.tag != "Untagged") parts.Add("tag " + go.tag);
         return string.Join(", ", parts);
     }

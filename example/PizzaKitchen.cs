@@ -208,7 +208,7 @@ public static class PizzaKitchen
             GameObject p = GameObject.Find(name);
             if (p == null) continue;
             var on = toppings.Where((t, k) => p.transform.GetChild(k).GetComponent<Image>().enabled);
-            o.WriteLine("pizza " + name + ": " + (on.Any() ? string.Join(", ", on) : "no toppings") + (p.tag == "NotMove" ? " (in the oven)" : ""));
+            o.WriteLine("pizza " + name + ": " + (on.Any() ? string.Join(", ", on) : "no toppings") + (p.tag == "NotMove" ? " (not ready)" : ""));
         }
         o.WriteLine("oven: slot 1 " + F(FillOf("slot1Timer")) + ", slot 2 " + F(FillOf("slot2Timer"))
             + string.Concat(new[] { "BurntImageCircular1", "BurntImageCircular2", "BurntImageSquared1", "BurntImageSquared2" }

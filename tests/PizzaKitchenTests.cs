@@ -328,7 +328,7 @@ public class PizzaKitchenTests
         Tap("StoreTab3");
         Tap("Stock20");
         Tap("StoreClose");
-        Wait(43);
+        Wait(50);
         Tap("FailReplay");
         Wait(1.2f);
         Assert.All(StaticVariables2.ItemsQuantity, count => Assert.Equal(40, count));
@@ -352,7 +352,7 @@ public class PizzaKitchenTests
     [Fact]
     public void PauseMusicSoundHomeNextAndReplayWork()
     {
-        PizzaRunning(4);
+        PizzaRunning(13);
         int c = Customer();
         Tap("PauseButton");
         float bar = Bar(c).fillAmount;
@@ -368,16 +368,21 @@ public class PizzaKitchenTests
         Tap("SoundButton");
         Assert.Equal(1, PlayerPrefs.GetInt("Sound"));
 
-        Tap("NextButton");
+        StaticVariables2.CoinsEarnedInLevel = 95;
+        ServeNextCustomer();
+        Assert.True(CollisionCheck2.LevelDone);
+        Tap("DoneReplay");
         Wait(1.2f);
-        Assert.Equal(5, StaticVariables2.LevelSelect);
-        Assert.Equal("Level 05", Text("TaskLevel"));
-        CollisionCheck2.LevelDone = true;
-        Tap("FailReplay");
-        Wait(1.2f);
-        Assert.Equal(5, StaticVariables2.LevelSelect);
+        Assert.Equal(13, StaticVariables2.LevelSelect);
         Assert.False(CollisionCheck2.LevelDone);
         Assert.True(Up("TaskPopup"));
+        Tap("TaskOK");
+        StaticVariables2.CoinsEarnedInLevel = 95;
+        ServeNextCustomer();
+        Tap("NextButton");
+        Wait(1.2f);
+        Assert.Equal(14, StaticVariables2.LevelSelect);
+        Assert.Equal("Level 14", Text("TaskLevel"));
         Tap("TaskOK");
         Tap("SettingButton");
         Wait(0.5f);
@@ -389,8 +394,9 @@ public class PizzaKitchenTests
     [Fact]
     public void TheStoreSellsTheOvenShakesAndFriesUpgradesWhosePicturesShowAtTheNextStart()
     {
-        PizzaRunning(1, coins: 7000);
+        PizzaRunning(17, coins: 7000);
         Tap("CoinsPlus");
+        Wait(0.3f);
         Tap("StoreTab2");
         Tap("OvenUpgrade");
         Tap("ShakesUpgrade");
@@ -400,7 +406,7 @@ public class PizzaKitchenTests
         Tap("ShakesUpgrade");
         Assert.Equal(1000, PlayerPrefs.GetInt("TotalCoins"));
         Tap("StoreClose");
-        Tap("PauseButton");
+        Wait(50);
         Tap("FailReplay");
         Wait(1.2f);
         Assert.Equal("NewOvenMachine", Sprite("OvenMachine"));
