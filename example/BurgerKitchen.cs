@@ -156,7 +156,7 @@ public static class BurgerKitchen
         var game = manager.AddComponent<GamePlayScript>();
         game.dustbin = dustbin; game.TaskPopup = ui.taskPopup; game.TransBgTuts = ui.tuts;
         game.TaskText1 = ui.taskTexts[0]; game.TaskText2 = ui.taskTexts[1]; game.TaskText3 = ui.taskTexts[2];
-        game.coinsParticle = ui.coinsParticle; game.SmokeParticle = GameObject.Find("PattySmokeParticles1"); game.GamePlayBG = ui.music;
+        game.coinsParticle = ui.coinsParticle; game.GamePlayBG = ui.music;
         game.CandyText = ui.candyText; game.CandyJar = ui.candyJar;
         game.Patty2LockImage1 = patty2Lock; game.Patty2LockImage2 = patty3Lock; game.Bread2LockImage3 = bread2Lock; game.Bread3LockImage4 = bread3Lock;
         game.Bun2LockImage5 = bun2Lock; game.Bun3LockImage6 = bun3Lock; game.ChickenItem2LockImage7 = chickenLock;
@@ -187,16 +187,9 @@ public static class BurgerKitchen
         liquid.CoffeeCupEmpty = game.CoffeeCupEmpty; liquid.CoffeeCupReady = game.CoffeeCupReady;
         var bin = dustbin.AddComponent<DustbinCollision>();
         bin.SteakItems = steakItems; bin.movingCheese = movingCheese; bin.movingSalid = movingSalid;
-        for (int i = 1; i <= 4; i++)
-        {
-            var candyScript = GameObject.Find("Maincharacter" + i).AddComponent<CandyIncreaseHealth>();
-            candyScript.Category = 1; candyScript.CandyPartilces = ui.candyParticles; candyScript.CandyJar = ui.candyJar; candyScript.CandyText = ui.candyText;
-        }
 
         // Buttons, as the scene wires them
-        OnPress(ui.tuts, () => tutorial.PointerDown((RectTransform)ui.tuts.transform));
-        OnTap(ui.skip, tutorial.skipButtonClicked);
-        ui.Wire(game.TaskOKButton, game.pauseButtonClick, game.PlayButtonClick, game.SettingButton, game.HomeButtonClick,
+        ui.Wire(1, tutorial.PointerDown, tutorial.skipButtonClicked, game.TaskOKButton, game.pauseButtonClick, game.PlayButtonClick, game.SettingButton, game.HomeButtonClick,
             game.musicButton, game.SoundButton, game.ReplayButtonClick, game.NextLevel, game.BuyCoinsButton, store);
         OnTap(patty2Lock, () => game.Patty2Lock1(patty2Lock));
         OnTap(patty3Lock, () => game.Patty3Lock2(patty3Lock));

@@ -122,7 +122,7 @@ public static class PizzaKitchen
 
         // The scripts
         var game = manager.AddComponent<GameplayScript2>();
-        game.dustbin = dustbin; game.SmokeParticle = ui.coinsParticle; game.coinsParticle = ui.coinsParticle;
+        game.dustbin = dustbin; game.coinsParticle = ui.coinsParticle;
         game.Bar1 = bars[0]; game.Bar2 = bars[1]; game.Bar3 = bars[2]; game.Bar4 = bars[3];
         game.TransBgTuts = ui.tuts; game.TaskPopup = ui.taskPopup; game.TransBg = ui.transBg;
         game.TaskText1 = ui.taskTexts[0]; game.TaskText2 = ui.taskTexts[1]; game.TaskText3 = ui.taskTexts[2];
@@ -152,16 +152,9 @@ public static class PizzaKitchen
         manager.AddComponent<Exit>();
         var blinks = new System.Action[] { game.eyeCloseAnimation1, game.eyeCloseAnimation2, game.eyeCloseAnimation3, game.eyeCloseAnimation4 };
         foreach (System.Action blink in blinks) manager.AddComponent<ClipEvent>().call = blink;
-        for (int i = 1; i <= 4; i++)
-        {
-            var candyScript = GameObject.Find("Maincharacter" + i).AddComponent<CandyIncreaseHealth>();
-            candyScript.Category = 2; candyScript.CandyPartilces = ui.candyParticles; candyScript.CandyJar = ui.candyJar; candyScript.CandyText = ui.candyText;
-        }
 
         // Buttons, as the scene wires them
-        OnPress(ui.tuts, () => kitchen.PointerDown((RectTransform)ui.tuts.transform));
-        OnTap(ui.skip, kitchen.skipButtonClicked);
-        ui.Wire(game.TaskOKButton, game.pauseButtonClick, game.PlayButtonClick, game.SettingButton, game.HomeButtonClick,
+        ui.Wire(2, kitchen.PointerDown, kitchen.skipButtonClicked, game.TaskOKButton, game.pauseButtonClick, game.PlayButtonClick, game.SettingButton, game.HomeButtonClick,
             game.musicButton, game.SoundButton, game.ReplayButtonClick, game.NextLevel, game.BuyCoinsButton, store);
         OnTap(circleLock, () => game.CircularPizza2Lock(circleLock));
         OnTap(squareLock, () => game.SquarePizza2Lock(squareLock));

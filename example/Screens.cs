@@ -76,12 +76,20 @@ public class Screens
         music.AddComponent<AudioSource>();
     }
 
-    // The buttons both kitchens' managers handle alike.
-    public void Wire(UnityEngine.Events.UnityAction ok, System.Action<RectTransform> pause, System.Action<RectTransform> play,
+    // What both kitchens wire alike: the candy on each customer, the tutorial's press and skip, and
+    // the buttons their managers handle alike.
+    public void Wire(int category, System.Action<RectTransform> tutorial, UnityEngine.Events.UnityAction skipTutorial, UnityEngine.Events.UnityAction ok, System.Action<RectTransform> pause, System.Action<RectTransform> play,
         System.Action<GameObject> settings, UnityEngine.Events.UnityAction home, System.Action<RectTransform> musicToggle,
         System.Action<RectTransform> soundToggle, UnityEngine.Events.UnityAction replay, UnityEngine.Events.UnityAction nextLevel,
         UnityEngine.Events.UnityAction buy, StoreScript store)
     {
+        for (int i = 1; i <= 4; i++)
+        {
+            var candyScript = GameObject.Find("Maincharacter" + i).AddComponent<CandyIncreaseHealth>();
+            candyScript.Category = category; candyScript.CandyPartilces = candyParticles; candyScript.CandyJar = candyJar; candyScript.CandyText = candyText;
+        }
+        OnPress(tuts, () => tutorial((RectTransform)tuts.transform));
+        OnTap(skip, skipTutorial);
         OnTap(taskOk, ok);
         OnTap(pauseButton, () => pause((RectTransform)pauseButton.transform));
         OnTap(playButton, () => play((RectTransform)playButton.transform));

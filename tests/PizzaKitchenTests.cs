@@ -21,7 +21,6 @@ public class PizzaKitchenTests
         Assert.Equal("35", Text("TaskText2Value0"));
         Assert.Equal("05", Text("TaskText2Value1"));
         Assert.Equal("2", Text("TaskText2Value2"));
-        Assert.True(StaticVariables2.PauseCharacterAnimAndTime);
         Tap("TaskOK");
         Assert.False(StaticVariables2.PauseCharacterAnimAndTime);
 

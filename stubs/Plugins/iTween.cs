@@ -15,7 +15,7 @@ public class iTween : MonoBehaviour
     Hashtable args;
     Vector3 from, to;
     float time = 1f, delay, elapsed;
-    bool local, ignoreTimeScale, stopped, begun, forward = true;
+    bool ignoreTimeScale, stopped, begun, forward = true;
     EaseType ease = EaseType.linear;
     LoopType loop = LoopType.none;
 
@@ -51,7 +51,6 @@ public class iTween : MonoBehaviour
         t.args = args;
         t.time = Number(args, "time", 1f);
         t.delay = Number(args, "delay", 0f);
-        t.local = args["islocal"] is bool l && l;
         t.ignoreTimeScale = args["ignoretimescale"] is bool i && i;
         if (args["easeType"] is EaseType e) t.ease = e;
         if (args["looptype"] is LoopType lt) t.loop = lt;
@@ -67,7 +66,7 @@ public class iTween : MonoBehaviour
     {
         begun = true;
         from = Current();
-        Vector3 full = args[kind == Kind.Scale ? "scale" : kind == Kind.Rotate ? "rotation" : "position"] is Vector3 v ? v : from;
+        Vector3 full = args[kind == Kind.Scale ? "scale" : "position"] is Vector3 v ? v : from;
         to = new Vector3(Number(args, "x", full.x), Number(args, "y", full.y), Number(args, "z", full.z));
     }
 
@@ -75,8 +74,8 @@ public class iTween : MonoBehaviour
     {
         Transform t = transform;
         if (kind == Kind.Scale) return t.localScale;
-        if (kind == Kind.Rotate) return (local ? t.localRotation : t.rotation).eulerAngles;
-        return local ? t.localPosition : t.position;
+        if (kind == Kind.Rotate) return t.localRotation.eulerAngles;
+        return t.localPosition;
     }
 
     void Update()
@@ -99,10 +98,8 @@ public class iTween : MonoBehaviour
         Vector3 v = from + (to - from) * p;
         Transform t = transform;
         if (kind == Kind.Scale) t.localScale = v;
-        else if (kind == Kind.Rotate && local) t.localRotation = Quaternion.Euler(v.x, v.y, v.z);
-        else if (kind == Kind.Rotate) t.rotation = Quaternion.Euler(v.x, v.y, v.z);
-        else if (local) t.localPosition = v;
-        else t.position = v;
+        else if (kind == Kind.Rotate) t.localRotation = Quaternion.Euler(v.x, v.y, v.z);
+        else t.localPosition = v;
     }
 
     static float BounceOut(float p)

@@ -27,8 +27,7 @@ namespace UnityEngine
         public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
         public Coroutine StartCoroutine(string methodName, object value)
         {
-            var method = Engine.FindMethod(GetType(), methodName, value == null ? 0 : 1)
-                ?? Engine.FindMethod(GetType(), methodName, value == null ? 1 : 0);
+            var method = Engine.FindMethod(GetType(), methodName, value == null ? 0 : 1);
             if (method == null) { Debug.Log("Coroutine '" + methodName + "' couldn't be started"); return null; }
             object result = method.Invoke(this, method.GetParameters().Length == 0 ? null : new[] { value });
             return result is IEnumerator routine ? StartCoroutine(routine) : null;
@@ -70,14 +69,13 @@ namespace UnityEngine
         internal MonoBehaviour owner;
         internal double resumeAt;
         internal AsyncOperation waitFor;
-        internal bool done;
 
         internal void Step()
         {
             bool more;
             try { more = routine.MoveNext(); }
             catch (Exception e) { Debug.Log(e.GetType().Name + " in coroutine of " + owner.GetType().Name + ": " + e.Message); more = false; }
-            if (!more) { done = true; owner.coroutines.Remove(this); return; }
+            if (!more) { owner.coroutines.Remove(this); return; }
             object y = routine.Current;
             waitFor = y as AsyncOperation;
             // null and WaitForSeconds(0) resume on the next frame

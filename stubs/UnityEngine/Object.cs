@@ -33,7 +33,7 @@ namespace UnityEngine
         {
             GameObject go = original as GameObject;
             if (go == null) throw new NotSupportedException("Instantiate copies GameObjects only");
-            return go.Copy(null);
+            return go.Copy();
         }
 
         public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
@@ -97,36 +97,18 @@ namespace UnityEngine
             }
         }
 
-        // A copy with its children and components; fields that point into the original point into the copy.
-        internal GameObject Copy(Transform parent)
-        {
-            var map = new Dictionary<Object, Object>();
-            GameObject copy = CopyTree(parent, map);
-            foreach (Component c in map.Values.OfType<Component>())
-                for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
-                    foreach (var f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
-                        if (f.GetValue(c) is Object o && map.TryGetValue(o, out Object mapped)) f.SetValue(c, mapped);
-            return copy;
-        }
-
-        GameObject CopyTree(Transform parent, Dictionary<Object, Object> map)
+        // A copy of the object and its components, outside any parent (the one original is a prefab without children).
+        internal GameObject Copy()
         {
             var copy = new GameObject(name) { tag = tag, layer = layer, active = active };
             copy.components.Clear();
-            map[this] = copy;
             foreach (Component c in components)
             {
                 Component cc = c.Clone();
                 cc.gameObject = copy;
                 copy.components.Add(cc);
-                map[c] = cc;
             }
-            Transform t = copy.transform;
-            t.children = new List<Transform>();
-            t.parentTransform = null;
-            if (parent != null) t.SetParent(parent, false);
-            foreach (Transform child in transform.children.ToList())
-                child.gameObject.CopyTree(t, map);
+            copy.transform.children = new List<Transform>();
             return copy;
         }
     }
@@ -164,8 +146,6 @@ namespace UnityEngine
             get { return parentTransform == null ? localPosition : parentTransform.position + localPosition; }
             set { localPosition = parentTransform == null ? value : value - parentTransform.position; }
         }
-
-        public Quaternion rotation { get { return localRotation; } set { localRotation = value; } }
 
         public void SetParent(Transform p) { SetParent(p, true); }
         public void SetParent(Transform p, bool worldPositionStays)
