@@ -548,9 +548,7 @@ public class BunCollidedWithCharacters : MonoBehaviour
                             { //if Customer Order matches item.
                                 _item_Selected.BunCollideWithCharacter3 = true; //Picked up Order
                                 print("Item Match Sand Order 1 served.");
-                                // This branch sets breadPartialComplete, where the other branches
-                                // set bunPartialComplete.
-                                StaticVariables.breadPartialComplete = true;
+                                StaticVariables.bunPartialComplete = true;
                                 //this holds the state of the order. It indicates that item is to be dropped off to the character.
 
                                 hit.transform.GetChild(1).GetComponent<Image>().enabled = false;
@@ -605,7 +603,7 @@ public class BunCollidedWithCharacters : MonoBehaviour
                             { //if Customer Order matches item.
                                 _item_Selected.BunCollideWithCharacter3 = true; //Picked up Order
                                 print("Item Match Sand Order 1 served.");
-                                StaticVariables.breadPartialComplete = true;
+                                StaticVariables.bunPartialComplete = true;
                                 //this holds the state of the order. It indicates that item is to be dropped off to the character.
 
                                 hit.transform.GetChild(1).GetComponent<Image>().enabled = false;

@@ -274,11 +274,9 @@ public class DustbinCollision : MonoBehaviour {
 				else if(collisionObject.name == "steakItem2" &&  _item_Selected.isCollideBurntChicken2) 
 				{
 					collisionObject.tag="NotMove";
+					collisionObject.transform.SetParent(SteakItems.transform);
 					collisionObject.GetComponent<UnityEngine.UI.Image>().enabled = false;
 					collisionObject.transform.localPosition= new Vector3(-80f,30f,0);
-					// Here the position is set before reparenting, so it is relative to the
-					// previous parent and then changes its meaning.
-					collisionObject.transform.SetParent(SteakItems.transform);
 					StartCoroutine("DustBinAnimation", this.gameObject);
 					_item_Selected.StopBurntTimerSteak2();
 					GameObject.Find("SteakSmokeParticles2").GetComponent<ParticleSystem>().enableEmission=false;

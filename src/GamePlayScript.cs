@@ -1208,7 +1208,6 @@ public class GamePlayScript : MonoBehaviour
 
         PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + _item_Selected.CoinsEarned + 10);
         StaticVariables.CoinsEarnedInLevel += _item_Selected.CoinsEarned + 10;
-        customerNotHandle++;
         GameObject.Find("RedText").GetComponent<Text>().text =
             string.Format("{0:00}", customerNotHandle);
         GameObject.Find("AccCoins").GetComponent<Text>().text = string.Format("{0:00}", PlayerPrefs.GetInt("TotalCoins"));
@@ -1224,7 +1223,7 @@ public class GamePlayScript : MonoBehaviour
     /// </summary>
     public void StartDustbinAnimation()
     {
-        dustbin.AddComponent<TweenPosition>();
+        if (dustbin.GetComponent<TweenPosition>() == null) dustbin.AddComponent<TweenPosition>();
         dustbin.GetComponent<TweenPosition>().from = new Vector3(-469.4f, -301.5f, 0);
        
         dustbin.GetComponent<TweenPosition>().to = new Vector3(-469.4f,-305f, 0);
@@ -1241,32 +1240,44 @@ public class GamePlayScript : MonoBehaviour
         dustbin.GetComponent<TweenPosition>().enabled = false;
     }
     /// <summary>
-    /// A Maincharacter's number maps one to one to the standing point it releases.
+    /// Releases the standing point the clicked customer stands on (RandomPoints gave it).
     /// </summary>
     public void characterClicked(RectTransform image)
     {
 
-        if (image.name == "Maincharacter1")
+        if (StaticVariables.point1 == image.transform.localPosition)
         {
             StaticVariables.point1occupy = false;
+        }
+        else if (StaticVariables.point2 == image.transform.localPosition)
+        {
+            StaticVariables.point2occupy = false;
+        }
+        else if (StaticVariables.point3 == image.transform.localPosition)
+        {
+            StaticVariables.point3occupy = false;
+        }
+        else if (StaticVariables.point4 == image.transform.localPosition)
+        {
+            StaticVariables.point4occupy = false;
+        }
+        if (image.name == "Maincharacter1")
+        {
             StaticVariables.customer1Move = false;
             image.transform.localPosition = StaticVariables.point5;
         }
         else if (image.name == "Maincharacter2")
         {
-            StaticVariables.point2occupy = false;
             StaticVariables.customer2Move = false;
             image.transform.localPosition = StaticVariables.point5;
         }
         else if (image.name == "Maincharacter3")
         {
-            StaticVariables.point3occupy = false;
             StaticVariables.customer3Move = false;
             image.transform.localPosition = StaticVariables.point5;
         }
         else if (image.name == "Maincharacter4")
         {
-            StaticVariables.point4occupy = false;
             StaticVariables.customer4Move = false;
             image.transform.localPosition = StaticVariables.point5;
         }

@@ -995,7 +995,7 @@ public class GameplayScript2 : MonoBehaviour
 	/// </summary>
 	public void StartDustbinAnimation()
 	{
-		dustbin.AddComponent<TweenPosition>();
+		if (dustbin.GetComponent<TweenPosition>() == null) dustbin.AddComponent<TweenPosition>();
 		dustbin.GetComponent<TweenPosition>().from = new Vector3(-469.4f, -301.5f, 0f);
 		dustbin.GetComponent<TweenPosition>().to = new Vector3(-469.4f, -305f, 0f);
 		dustbin.GetComponent<TweenPosition>().style = UITweener.Style.Loop;

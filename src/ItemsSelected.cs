@@ -436,12 +436,15 @@ public class ItemsSelected : MonoBehaviour {
 
 	/// <summary>
 	/// After a 1 s grace period, starts the burn timer that matches the object's name. A name that
-	/// matches no case starts nothing.
+	/// matches no case starts nothing, and neither does an item taken off the grill meanwhile
+	/// (tagged "NotMove").
 	/// </summary>
 	IEnumerator BurntAnimation(GameObject obj)
 	{
 	
 		yield return new WaitForSeconds(1f);
+		if(obj.tag=="NotMove")
+			yield break;
 
 		if(obj.name=="pattyItem1")
 		{
@@ -955,7 +958,7 @@ public class ItemsSelected : MonoBehaviour {
 	/// </summary>
 	public void BurntTimerSteak1()
 	{
-		if(!stopBurntChicken1)
+		if(!StaticVariables.PauseCharacterAnimAndTime && !stopBurntChicken1)
 		{
 			if(chickenTimer1<1)
 			{
@@ -994,7 +997,7 @@ public class ItemsSelected : MonoBehaviour {
 	/// </summary>
 	public void BurntTimerSteak2()
 	{
-		if(!stopBurntChicken2)
+		if(!StaticVariables.PauseCharacterAnimAndTime && !stopBurntChicken2)
 		{
 			if(chickenTimer2<1)
 			{

@@ -68,9 +68,6 @@ public class LiquidItemCollidedWithCharacters : MonoBehaviour
                 print("CollidedWith == " + spotted2.transform.name); 
                 if (obj.name.Equals("colaGlass") && spotted2)
                 {
-                    // The glass is disabled as soon as it touches any customer, even when no order
-                    // matches; the refill animation turns it back on.
-                    obj.GetComponent<BoxCollider2D>().enabled = false;
                     // randOrderQuantity must be above zero for that customer, so a customer with
                     // no order takes nothing.
                     if (spotted2 && spotted2.transform.name.Equals("Maincharacter1") && StaticVariables.randOrderQuantity1 > 0)
@@ -154,7 +151,6 @@ public class LiquidItemCollidedWithCharacters : MonoBehaviour
                 }
                 else if (obj.name.Equals("fantaGlass") && spotted2)
                 {
-                    obj.GetComponent<BoxCollider2D>().enabled = false;
                     if (spotted2 && spotted2.transform.name.Equals("Maincharacter1") && StaticVariables.randOrderQuantity1 > 0)
                     {
                         StartCoroutine("ColliderReset", spotted2.transform.gameObject);
@@ -228,7 +224,6 @@ public class LiquidItemCollidedWithCharacters : MonoBehaviour
                 }
                 else if (obj.name.Equals("coffeeCup") && spotted2)
                 {
-                    obj.GetComponent<BoxCollider2D>().enabled = false;
                     if (spotted2 && spotted2.transform.name.Equals("Maincharacter1") && StaticVariables.randOrderQuantity1 > 0)
                     {
                         StartCoroutine("ColliderReset", spotted2.transform.gameObject);
@@ -311,14 +306,15 @@ public class LiquidItemCollidedWithCharacters : MonoBehaviour
 
 
     /// <summary>
-    /// Finishes a cola serve. The glass is tagged "NotMove" so it cannot be dragged again until
-    /// ColaDrinkAnimation tags it "Untagged".
+    /// Finishes a cola serve. The glass is tagged "NotMove" and its collider disabled so it cannot
+    /// be dragged again until ColaDrinkAnimation tags it "Untagged" and turns the collider back on.
     /// </summary>
     void ColaFunctionDone(int ItemIndex,GameObject obj,GameObject CollidedObj)
     {
 
        
         obj.tag = "NotMove";
+        obj.GetComponent<BoxCollider2D>().enabled = false;
         // ItemIndex is 2 or 3 and selects which order icon under the customer to hide.
         CollidedObj.transform.GetChild(ItemIndex).GetComponent<Image>().enabled = false;
         // Puts the glass back at its home spot (86, 23) inside its parent.
@@ -337,6 +333,7 @@ public class LiquidItemCollidedWithCharacters : MonoBehaviour
 
         
         obj.tag = "NotMove";
+        obj.GetComponent<BoxCollider2D>().enabled = false;
         CollidedObj.transform.GetChild(ItemIndex).GetComponent<Image>().enabled = false;
         obj.GetComponent<Image>().transform.localPosition = new Vector2(86, 23);
         GameObject.Find("fantaDrink").GetComponent<Image>().fillAmount = 0;
@@ -351,6 +348,7 @@ public class LiquidItemCollidedWithCharacters : MonoBehaviour
 
 
         obj.tag = "NotMove";
+        obj.GetComponent<BoxCollider2D>().enabled = false;
         CollidedObj.transform.GetChild(ItemIndex).GetComponent<Image>().enabled = false;
         // The coffee cup has its own home spot, (14, 32).
         obj.GetComponent<Image>().transform.localPosition = new Vector2(14, 32);

@@ -32,6 +32,7 @@ public class LoadingScreenAnimations : MonoBehaviour {
         {
             // Up 12 units in 0.05 s; the tween is destroyed after that, so the letter stays
             // wherever it reached.
+            Vector3 start = letters[i].transform.localPosition;
             tween = letters[i].AddComponent<TweenPosition>();
             tween.from = letters[i].transform.localPosition;
                 tween.to = new Vector3(letters[i].transform.localPosition.x, letters[i].transform.localPosition.y + 12, letters[i].transform.localPosition.z);
@@ -40,11 +41,11 @@ public class LoadingScreenAnimations : MonoBehaviour {
             yield return new WaitForSeconds(.05f);
             Destroy(tween);
             yield return new WaitForSeconds(.01f);
-            // The drop starts from the letter's current spot, so if the rise was cut short the
-            // letter may end lower or higher than it began.
+            // The drop starts from the letter's current spot and ends where the letter began, even
+            // if the rise was cut short.
             tween = letters[i].AddComponent<TweenPosition>();
             tween.from = letters[i].transform.localPosition;
-            tween.to = new Vector3(letters[i].transform.localPosition.x, letters[i].transform.localPosition.y - 12, letters[i].transform.localPosition.z);
+            tween.to = start;
             tween.duration = 0.05f;
             tween.enabled = true;
             yield return new WaitForSeconds(.05f);

@@ -33,6 +33,15 @@ public class BurgerStationTests
         Assert.Equal("Dustbin/open", Sprite("dustbin"));
         Wait(0.5f);
         Assert.Equal("Dustbin/close", Sprite("dustbin"));
+
+        // A patty taken off the grill within a second of cooking starts no burn timer.
+        Tap("BreadIcon");
+        Tap("pattyIcon");
+        while (Find("pattyItem1").tag != "Untagged") Engine.Frame();
+        Drag("pattyItem1", "breadItem1");
+        Wait(25);
+        Assert.False(Items.isCollideBurntPatty1);
+        Assert.Equal("PattyRaw", Sprite("pattyItem1"));
     }
 
     [Fact]
@@ -48,6 +57,10 @@ public class BurgerStationTests
         Assert.True(Find("steakItem1"));
         Wait(10);
         Assert.Equal("LegPieceCooked", Sprite("steakItem1"));
+        Tap("PauseButton");
+        Wait(25);
+        Assert.Equal("LegPieceCooked", Sprite("steakItem1"));
+        Tap("PlayButton");
         Drag("steakItem1", "Maincharacter" + c);
         Wait(1);
         Assert.False(Find("steakItem1"));
@@ -150,7 +163,19 @@ public class BurgerStationTests
         BurgerRunning(11);
         Wait(6);
         int c = NextCustomer(StaticVariables.point5);
+        // A drink that the customer did not order stays in play.
+        Orders.Burger(c, "B1P1", 2);
+        int count = Orders.ServingCount(c);
+        Drag("colaGlass", "Maincharacter" + c);
+        Wait(0.3f);
+        Drag("coffeeCup", "Maincharacter" + c);
         Orders.Burger(c, "B1P1", 1, 3);
+        Wait(0.3f);
+        Drag("fantaGlass", "Maincharacter" + c);
+        Wait(0.3f);
+        foreach (string drink in new[] { "colaGlass", "coffeeCup", "fantaGlass" })
+            Assert.True(Find(drink).GetComponent<BoxCollider2D>().enabled, drink);
+        Assert.Equal(count, Orders.ServingCount(c));
         Drag("colaGlass", "Maincharacter" + c);
         Assert.Equal("NotMove", Find("colaGlass").tag);
         Assert.Equal(0f, Image("colaDrink").fillAmount);
