@@ -513,12 +513,12 @@ public partial class CollisionCheck2 : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// Serving hides the fries and frees one tray slot. The check allows a count of 0 through, so
-	/// the count can drop to -1.
+	/// Serving hides the fries and frees one tray slot; fries the tray count never held leave it
+	/// at 0.
 	/// </summary>
 	public void FriesDone(RectTransform image)
 	{
-		if (StaticVariables2.friesTrayCount >= 0)
+		if (StaticVariables2.friesTrayCount > 0)
 		{
 			image.GetComponent<Image>().enabled = false;
 			StaticVariables2.friesTrayCount--;

@@ -229,7 +229,7 @@ public partial class CollisionCheck2 : MonoBehaviour
 			{
 				LevelDonePopupAnimation();
 			}
-			else if ((StaticVariables2.LevelSelect >= 1 || StaticVariables2.LevelSelect <= 6 || StaticVariables2.LevelSelect == 9 || StaticVariables2.LevelSelect == 12 || StaticVariables2.LevelSelect == 14 || StaticVariables2.LevelSelect == 16 || StaticVariables2.LevelSelect == 18 || StaticVariables2.LevelSelect == 19))
+			else if ((StaticVariables2.LevelSelect >= 1 && StaticVariables2.LevelSelect <= 6 || StaticVariables2.LevelSelect == 9 || StaticVariables2.LevelSelect == 12 || StaticVariables2.LevelSelect == 14 || StaticVariables2.LevelSelect == 16 || StaticVariables2.LevelSelect == 18 || StaticVariables2.LevelSelect == 19))
 			{
 				print("StaticVariables2.CoinsEarnedInLevel" + StaticVariables2.CoinsEarnedInLevel);
 				// Reaching the serve target completes the level only if the coins earned in it

@@ -58,31 +58,31 @@ public partial class CollisionCheck2 : MonoBehaviour
                     ingrediantsCount++;
                 }
 
-                else if (circularPizza1.transform.GetChild(i).name == "cheese")
+                else if (pizza.transform.GetChild(i).name == "cheese")
                 {
                     order[ingrediantsCount] = "C1";
                     ingrediantsCount++;
                 }
 
-                else if (circularPizza1.transform.GetChild(i).name == "peproni")
+                else if (pizza.transform.GetChild(i).name == "peproni")
                 {
                     order[ingrediantsCount] = "P1";
                     ingrediantsCount++;
                 }
 
-                else if (circularPizza1.transform.GetChild(i).name == "olives")
+                else if (pizza.transform.GetChild(i).name == "olives")
                 {
                     order[ingrediantsCount] = "O1";
                     ingrediantsCount++;
                 }
 
-                else if (circularPizza1.transform.GetChild(i).name == "capricum")
+                else if (pizza.transform.GetChild(i).name == "capricum")
                 {
                     order[ingrediantsCount] = "X1";
                     ingrediantsCount++;
                 }
 
-                else if (circularPizza1.transform.GetChild(i).name == "Meat")
+                else if (pizza.transform.GetChild(i).name == "Meat")
                 {
                     order[ingrediantsCount] = "M1";
                     ingrediantsCount++;

@@ -982,7 +982,6 @@ public class GameplayScript2 : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + (CollisionCheck2.CoinsEarned + 4));
 		StaticVariables2.CoinsEarnedInLevel += CollisionCheck2.CoinsEarned + 4;
-		customerNotHandle++;
 		GameObject.Find("RedText").GetComponent<Text>().text = $"{customerNotHandle:00}";
 		GameObject.Find("AccCoins").GetComponent<Text>().text = $"{PlayerPrefs.GetInt("TotalCoins"):00}";
 		GameObject.Find("levelCoins").GetComponent<Text>().text = $"{StaticVariables2.CoinsEarnedInLevel:00}";

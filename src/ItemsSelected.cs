@@ -1570,7 +1570,7 @@ public class ItemsSelected : MonoBehaviour {
 				LevelDonePopupAnimation();	
 
 			}
-			else if(StaticVariables.LevelSelect>=1 || StaticVariables.LevelSelect<=6 || StaticVariables.LevelSelect==9 || StaticVariables.LevelSelect==12 || StaticVariables.LevelSelect==14 || StaticVariables.LevelSelect==16 || StaticVariables.LevelSelect==18 || StaticVariables.LevelSelect==19)
+			else if(StaticVariables.LevelSelect>=1 && StaticVariables.LevelSelect<=6 || StaticVariables.LevelSelect==9 || StaticVariables.LevelSelect==12 || StaticVariables.LevelSelect==14 || StaticVariables.LevelSelect==16 || StaticVariables.LevelSelect==18 || StaticVariables.LevelSelect==19)
 			{
 				// Checking TransBg keeps the win popup from opening again once a popup is already
 				// showing.
