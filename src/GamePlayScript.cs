@@ -178,18 +178,14 @@ public class GamePlayScript : MonoBehaviour
             TaskText2.transform.GetChild(0).GetComponent<Text>().text = string.Format("{0:00}", StaticVariables.LevelTarget[StaticVariables.LevelSelect - 1]);
             TaskText2.transform.GetChild(1).GetComponent<Text>().text = string.Format("{0:00}", _item_Selected.CustomerServeTargetInLevel[StaticVariables.LevelSelect - 1]);
             // Time is shown in minutes, rounded to 2 decimals. For example, 150 s is shown as 2.5.
-            float time = StaticVariables.timeArray[StaticVariables.LevelSelect - 1] / 60;
-            double newtime = System.Math.Round(time, 2);
-            TaskText2.transform.GetChild(2).GetComponent<Text>().text = (newtime).ToString();
+            TaskText2.transform.GetChild(2).GetComponent<Text>().text = System.Math.Round(StaticVariables.timeArray[StaticVariables.LevelSelect - 1] / 60, 2).ToString();
 
         }
         if (StaticVariables.LevelSelect == 5 || StaticVariables.LevelSelect == 7 || StaticVariables.LevelSelect == 8 || StaticVariables.LevelSelect == 10 || StaticVariables.LevelSelect == 11 || StaticVariables.LevelSelect == 13 || StaticVariables.LevelSelect == 15 || StaticVariables.LevelSelect == 17 || StaticVariables.LevelSelect == 20)
         {
             TaskText3.SetActive(true);
             TaskText3.transform.GetChild(0).GetComponent<Text>().text = string.Format("{0:00}", _item_Selected.CustomerServeTargetInLevel[StaticVariables.LevelSelect - 1]);
-            float time = StaticVariables.timeArray[StaticVariables.LevelSelect - 1] / 60;
-            double newtime = System.Math.Round(time, 2);
-            TaskText3.transform.GetChild(1).GetComponent<Text>().text = (newtime).ToString();
+            TaskText3.transform.GetChild(1).GetComponent<Text>().text = System.Math.Round(StaticVariables.timeArray[StaticVariables.LevelSelect - 1] / 60, 2).ToString();
         }
         InvokeRepeating("LodingBarRunning", 0.1f, 1f);
 

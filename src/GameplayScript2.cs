@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
@@ -147,28 +146,24 @@ public class GameplayScript2 : MonoBehaviour
 		// it.
 		if (StaticVariables2.LevelSelect == 1 || StaticVariables2.LevelSelect == 2 || StaticVariables2.LevelSelect == 18 || StaticVariables2.LevelSelect == 19)
 		{
-			TaskText1.SetActive(value: true);
+			TaskText1.SetActive(true);
 			TaskText1.transform.GetChild(0).GetComponent<Text>().text = $"{StaticVariables2.LevelTarget[StaticVariables2.LevelSelect - 1]:00}";
 			TaskText1.transform.GetChild(1).GetComponent<Text>().text = $"{StaticVariables2.CustomerServeTargetInLevel[StaticVariables2.LevelSelect - 1]:00}";
 		}
 		else if (StaticVariables2.LevelSelect == 3 || StaticVariables2.LevelSelect == 4 || StaticVariables2.LevelSelect == 6 || StaticVariables2.LevelSelect == 9 || StaticVariables2.LevelSelect == 12 || StaticVariables2.LevelSelect == 14 || StaticVariables2.LevelSelect == 16)
 		{
-			TaskText2.SetActive(value: true);
+			TaskText2.SetActive(true);
 			TaskText2.transform.GetChild(0).GetComponent<Text>().text = $"{StaticVariables2.LevelTarget[StaticVariables2.LevelSelect - 1]:00}";
 			TaskText2.transform.GetChild(1).GetComponent<Text>().text = $"{StaticVariables2.CustomerServeTargetInLevel[StaticVariables2.LevelSelect - 1]:00}";
 			// timeArray holds seconds and is shown as minutes to two decimals, e.g. 90 seconds
 			// shows as 1.5.
-			float num = StaticVariables2.timeArray[StaticVariables2.LevelSelect - 1] / 60f;
-			double num2 = Math.Round(num, 2);
-			TaskText2.transform.GetChild(2).GetComponent<Text>().text = $"{num2}";
+			TaskText2.transform.GetChild(2).GetComponent<Text>().text = $"{Math.Round(StaticVariables2.timeArray[StaticVariables2.LevelSelect - 1] / 60f, 2)}";
 		}
 		else if (StaticVariables2.LevelSelect == 5 || StaticVariables2.LevelSelect == 7 || StaticVariables2.LevelSelect == 8 || StaticVariables2.LevelSelect == 10 || StaticVariables2.LevelSelect == 11 || StaticVariables2.LevelSelect == 13 || StaticVariables2.LevelSelect == 15 || StaticVariables2.LevelSelect == 17 || StaticVariables2.LevelSelect == 20)
 		{
-			TaskText3.SetActive(value: true);
+			TaskText3.SetActive(true);
 			TaskText3.transform.GetChild(0).GetComponent<Text>().text = $"{StaticVariables2.CustomerServeTargetInLevel[StaticVariables2.LevelSelect - 1]:00}";
-			float num3 = StaticVariables2.timeArray[StaticVariables2.LevelSelect - 1] / 60f;
-			double num4 = Math.Round(num3, 2);
-			TaskText3.transform.GetChild(1).GetComponent<Text>().text = $"{num4}";
+			TaskText3.transform.GetChild(1).GetComponent<Text>().text = $"{Math.Round(StaticVariables2.timeArray[StaticVariables2.LevelSelect - 1] / 60f, 2)}";
 		}
 		// The level timer ticks once per second, not per frame, so its drain step in
 		// LodingBarRunning is counted in seconds.
@@ -180,18 +175,18 @@ public class GameplayScript2 : MonoBehaviour
 		}
 		else
 		{
-			TaskPopup.SetActive(value: true);
+			TaskPopup.SetActive(true);
 			StartCoroutine(TaskPopupScalingAnimation(TaskPopup.gameObject));
 			GameObject.Find("TransBg").GetComponent<Image>().enabled = true;
-			TransBgTuts.SetActive(value: false);
+			TransBgTuts.SetActive(false);
 		}
 		if (PlayerPrefs.GetInt("CircularPizza2UnLock") == 1)
 		{
-			CircularPizza2Lock1.SetActive(value: false);
+			CircularPizza2Lock1.SetActive(false);
 		}
 		if (PlayerPrefs.GetInt("SquarePizza2UnLock") == 1)
 		{
-			SquarePizza2Lock2.SetActive(value: false);
+			SquarePizza2Lock2.SetActive(false);
 		}
 		FlurryAnalyticsCheck.StartFlurry("PizzaScreen");
 	}
@@ -204,7 +199,7 @@ public class GameplayScript2 : MonoBehaviour
 	{
 		if (PlayerPrefs.GetInt("TotalCoins") > 300)
 		{
-			obj.SetActive(value: false);
+			obj.SetActive(false);
 			PlayerPrefs.SetInt("CircularPizza2UnLock", 1);
 			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - 300);
 			GameObject.Find("AccCoins").GetComponent<Text>().text = $"{PlayerPrefs.GetInt("TotalCoins"):00}";
@@ -227,7 +222,7 @@ public class GameplayScript2 : MonoBehaviour
 	{
 		if (PlayerPrefs.GetInt("TotalCoins") > 500)
 		{
-			obj.SetActive(value: false);
+			obj.SetActive(false);
 			PlayerPrefs.SetInt("SquarePizza2UnLock", 1);
 			PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") - 500);
 			GameObject.Find("AccCoins").GetComponent<Text>().text = $"{PlayerPrefs.GetInt("TotalCoins"):00}";
@@ -935,7 +930,7 @@ public class GameplayScript2 : MonoBehaviour
 		GameObject.Find("TransBg").GetComponent<Image>().enabled = false;
 		StaticVariables2.PauseCharacterAnimAndTime = false;
 		StaticVariables2.lastCustomerTimeIn = runningTime;
-		TaskPopup.SetActive(value: false);
+		TaskPopup.SetActive(false);
 	}
 
 	/// <summary>
@@ -1136,9 +1131,9 @@ public class GameplayScript2 : MonoBehaviour
 	/// </summary>
 	public void SettingButton(GameObject obj)
 	{
-		settingHomeBtn.SetActive(value: true);
-		MusicBtn.SetActive(value: true);
-		SoundBtn.SetActive(value: true);
+		settingHomeBtn.SetActive(true);
+		MusicBtn.SetActive(true);
+		SoundBtn.SetActive(true);
 		if (!SettingBool)
 		{
 			iTween.MoveTo(settingHomeBtn, iTween.Hash("position", new Vector3(80f, 0f, 0f), "time", 0.2f, "easeType", iTween.EaseType.linear, "islocal", true));
@@ -1158,9 +1153,9 @@ public class GameplayScript2 : MonoBehaviour
 	private IEnumerator AnimFinish()
 	{
 		yield return new WaitForSeconds(0.2f);
-		settingHomeBtn.SetActive(value: false);
-		MusicBtn.SetActive(value: false);
-		SoundBtn.SetActive(value: false);
+		settingHomeBtn.SetActive(false);
+		MusicBtn.SetActive(false);
+		SoundBtn.SetActive(false);
 	}
 
 	/// <summary>
@@ -1271,7 +1266,7 @@ public class GameplayScript2 : MonoBehaviour
 		image.GetComponent<Image>().enabled = false;
 		GameObject.Find("PlayButton").GetComponent<Image>().enabled = true;
 		GameObject.Find("TransBg").GetComponent<Image>().enabled = true;
-		GameObject.Find("TransBg").GetComponent<Image>().CrossFadeAlpha(1f, 0f, ignoreTimeScale: true);
+		GameObject.Find("TransBg").GetComponent<Image>().CrossFadeAlpha(1f, 0f, true);
 		AdsController._AdsController.ON_PAUSE();
 	}
 
@@ -1285,7 +1280,7 @@ public class GameplayScript2 : MonoBehaviour
 		image.GetComponent<Image>().enabled = false;
 		GameObject.Find("PauseButton").GetComponent<Image>().enabled = true;
 		GameObject.Find("TransBg").GetComponent<Image>().enabled = false;
-		GameObject.Find("TransBg").GetComponent<Image>().CrossFadeAlpha(1f, 0f, ignoreTimeScale: true);
+		GameObject.Find("TransBg").GetComponent<Image>().CrossFadeAlpha(1f, 0f, true);
 	}
 
 	/// <summary>
