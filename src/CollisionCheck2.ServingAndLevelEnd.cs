@@ -171,12 +171,12 @@ public partial class CollisionCheck2 : MonoBehaviour
 		coinsParticle.transform.localPosition = Coin.transform.localPosition;
 		// The particle is drawn at the coin's position, but its z is forced to -170 so it shows in
 		// front of the UI.
-		coinsParticle.transform.localPosition = new UnityEngine.Vector3(Coin.transform.localPosition.x, Coin.transform.localPosition.y, -170.0f);
+		coinsParticle.transform.localPosition = new Vector3(Coin.transform.localPosition.x, Coin.transform.localPosition.y, -170.0f);
 		MSState.audioClipSound(2, 0f);
 		coinsParticle.GetComponent<ParticleSystem>().Play();
 		// The coins are applied one second later, after the particle effect has played.
 		Invoke("CoinsAdded", 1f);
-		UnityEngine.Object.Destroy(Coin);
+		Destroy(Coin);
 		// Destroy only takes effect at the end of the frame, so the coin's position can still be
 		// read here to find which seat it sat on.
 		Vector3 localPosition = Coin.transform.localPosition;
@@ -288,8 +288,8 @@ public partial class CollisionCheck2 : MonoBehaviour
 		// A new TweenPosition is added every time this runs, so a second call would stack
 		// components on the popup.
 		GameObject.Find("LevelCompletePopup").AddComponent<TweenPosition>();
-		GameObject.Find("LevelCompletePopup").GetComponent<TweenPosition>().from = new UnityEngine.Vector3(1095f, 0f, 0f);
-		GameObject.Find("LevelCompletePopup").GetComponent<TweenPosition>().to = new UnityEngine.Vector3(0f, 0f, 0f);
+		GameObject.Find("LevelCompletePopup").GetComponent<TweenPosition>().from = new Vector3(1095f, 0f, 0f);
+		GameObject.Find("LevelCompletePopup").GetComponent<TweenPosition>().to = new Vector3(0f, 0f, 0f);
 		GameObject.Find("LevelCompletePopup").GetComponent<TweenPosition>().duration = 0.5f;
 		GameObject.Find("LevelCompletePopup").GetComponent<TweenPosition>().method = UITweener.Method.BounceIn;
 		GameObject.Find("LevelCompletePopup").GetComponent<TweenPosition>().enabled = true;
@@ -321,15 +321,15 @@ public partial class CollisionCheck2 : MonoBehaviour
 		// served customer. Example: 4 customers with 9 points gives 9/12 = 0.75, so three stars; 5
 		// points gives about 0.42, so two stars. The divisor is zero if no customer has been
 		// served yet.
-		if (((float)(this.GetStarsFactor) / (float)(CollisionCheck2.customerHandle * 3)) > 0.7f)
+		if ((float)GetStarsFactor / (customerHandle * 3) > 0.7f)
 		{
 			NoOFSTars = 3;
 		}
-		else if (((float)(this.GetStarsFactor) / (float)(CollisionCheck2.customerHandle * 3)) > 0.4f)
+		else if ((float)GetStarsFactor / (customerHandle * 3) > 0.4f)
 		{
 			NoOFSTars = 2;
 		}
-		else if (((float)(this.GetStarsFactor) / (float)(CollisionCheck2.customerHandle * 3)) > 0.01f)
+		else if ((float)GetStarsFactor / (customerHandle * 3) > 0.01f)
 		{
 			NoOFSTars = 1;
 		}
@@ -350,18 +350,10 @@ public partial class CollisionCheck2 : MonoBehaviour
 		PlayerPrefsX.SetIntArray("Catergory2Stars", StaticVariables2.Category2Stars);
 		// Stars are children 5 onward of the popup. Each is scaled up in turn with a 0.2 second
 		// gap between them, and the ad is requested after the last one.
-		for (int i = 0; i < this.NoOFSTars; i++)
+		for (int i = 0; i < NoOFSTars; i++)
 		{
 			yield return new WaitForSeconds(0.2f);
-			iTween.ScaleTo(GameObject.Find("LevelCompletePopup").transform.GetChild(i + 5).gameObject, iTween.Hash(new object[]
-		  {
-				"time",
-				0.5f,
-				"scale",
-				Vector3.one,
-				"easeType",
-				iTween.EaseType.easeInBounce
-		  }));
+			iTween.ScaleTo(GameObject.Find("LevelCompletePopup").transform.GetChild(i + 5).gameObject, iTween.Hash("time", 0.5f, "scale", Vector3.one, "easeType", iTween.EaseType.easeInBounce));
 		}
 		yield return new WaitForSeconds(0.3f);
 		AdsController._AdsController.ON_SUCCESS();
@@ -376,16 +368,16 @@ public partial class CollisionCheck2 : MonoBehaviour
 		yield return new WaitForSeconds(0.1f);
 		MSState.audioClipSound(9, 0f);
 		GameObject.Find("GreenText").GetComponent<Text>().text = string.Format("{0:00}", customerHandle);
-		GameObject Coins = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Coins"));
+		GameObject Coins = (GameObject)Instantiate(Resources.Load("Prefabs/Coins"));
 		Coins.transform.SetParent(GameObject.Find("TemGameObj").transform, true);
 		Coins.AddComponent<TweenScale>();
-		Coins.GetComponent<TweenScale>().from = new UnityEngine.Vector2(0.8f, 0.8f);
-		Coins.GetComponent<TweenScale>().to = new UnityEngine.Vector2(1f, 1f);
+		Coins.GetComponent<TweenScale>().from = new Vector2(0.8f, 0.8f);
+		Coins.GetComponent<TweenScale>().to = new Vector2(1f, 1f);
 		Coins.GetComponent<TweenScale>().duration = 0.5f;
 		Coins.GetComponent<TweenScale>().style = UITweener.Style.PingPong;
 		Coins.GetComponent<TweenScale>().method = UITweener.Method.BounceIn;
 		Coins.transform.localScale = new Vector3(1, 1, 1);
-		Coins.transform.localPosition = new UnityEngine.Vector2(gobject.transform.localPosition.x, -3f);
+		Coins.transform.localPosition = new Vector2(gobject.transform.localPosition.x, -3f);
 		// The patience bar's fill sets the quality points: 3 for a fill of 0.7 or more, 2 for 0.35
 		// to 0.7, and 1 for 0.01 to 0.35. Below 0.01 no points are added.
 		if (gobject.transform.GetChild(0).GetChild(3).GetComponent<Image>().fillAmount >= 0.7f)

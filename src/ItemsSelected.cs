@@ -1665,24 +1665,24 @@ public class ItemsSelected : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(0.2f);
 
-		if(((float)GetStarsFactor)/((float)(customerHandle*3))>0.7f)
+		if((float)GetStarsFactor/(customerHandle*3)>0.7f)
 		{
 			NoOFSTars=3;
 		}
 
-		else if(((float)GetStarsFactor)/((float)(customerHandle*3))>0.4f)
+		else if((float)GetStarsFactor/(customerHandle*3)>0.4f)
 		{
 			NoOFSTars=2;
 
 
 		}
-		else if(((float)GetStarsFactor)/((float)(customerHandle*3))>0.01f)
+		else if((float)GetStarsFactor/(customerHandle*3)>0.01f)
 		{
 			NoOFSTars=1;
 
 		}
 
-		print("Stars FActor == "+((float)GetStarsFactor)/((float)(customerHandle*3)));
+		print("Stars FActor == "+(float)GetStarsFactor/(customerHandle*3));
 		// When this level is flagged unlocked, a replay keeps the best star count. Otherwise the
 		// new count is written as is.
 		if(StaticVariables.Category1Unlock[StaticVariables.LevelSelect-1]==1)
