@@ -41,17 +41,17 @@ public class CheeseCollideWithBreadAndBun : MonoBehaviour {
 
 						// The line runs between the dragged object's first two children and only
 						// hits colliders on the BreadAndBun layer.
-						RaycastHit2D linetest = Physics2D.Linecast(obj.transform.GetChild(0).position,obj.transform.GetChild(1).position,1<<LayerMask.NameToLayer("BreadAndBun"));
+						RaycastHit2D hit = Physics2D.Linecast(obj.transform.GetChild(0).position,obj.transform.GetChild(1).position,1<<LayerMask.NameToLayer("BreadAndBun"));
 
 						spotted = Physics2D.Linecast(obj.transform.GetChild(0).position,obj.transform.GetChild(1).position,1<<LayerMask.NameToLayer("BreadAndBun"));
 
-						if(spotted && linetest)
+						if(spotted && hit)
 						{
-							print("CollidingName == "+linetest.transform.name);
+							print("CollidingName == "+hit.transform.name);
 
 							// Each plate has its own flag in ItemsSelected, so a second drop on
 							// the same plate is ignored.
-							if(linetest && (linetest.transform.name.Equals("breadItem1"))&& !_item_Selected.ChesseCollideWithBread1)
+							if(hit && (hit.transform.name.Equals("breadItem1"))&& !_item_Selected.ChesseCollideWithBread1)
 							{
 								
 									_item_Selected.ChesseCollideWithBread1 = true;
@@ -62,7 +62,7 @@ public class CheeseCollideWithBreadAndBun : MonoBehaviour {
 									CheeseIcon.tag = "NotMove";
 									// Child 3 of the plate is the cheese image shown on that
 									// plate.
-									linetest.transform.GetChild (3).GetComponent<Image> ().enabled = true;
+									hit.transform.GetChild (3).GetComponent<Image> ().enabled = true;
 									StartCoroutine("DelayAfterCollision", CheeseIcon.gameObject);
 									// Each cheese added earns 13 coins.
 									_item_Selected.CoinsEarned += 13;
@@ -81,13 +81,13 @@ public class CheeseCollideWithBreadAndBun : MonoBehaviour {
 									}
 
 							}
-							else if(linetest && (linetest.transform.name.Equals("breadItem2"))&& !_item_Selected.ChesseCollideWithBread2)
+							else if(hit && (hit.transform.name.Equals("breadItem2"))&& !_item_Selected.ChesseCollideWithBread2)
 							{
 									_item_Selected.ChesseCollideWithBread2 = true;
 									obj.GetComponent<Image>().enabled = false;
 									obj.transform.localPosition = new Vector2(216,-154);
 									CheeseIcon.tag = "NotMove";
-									linetest.transform.GetChild (3).GetComponent<Image> ().enabled = true;
+									hit.transform.GetChild (3).GetComponent<Image> ().enabled = true;
 									StartCoroutine("DelayAfterCollision", CheeseIcon.gameObject);
 									_item_Selected.CoinsEarned += 13;
 
@@ -95,13 +95,13 @@ public class CheeseCollideWithBreadAndBun : MonoBehaviour {
 
 									StaticVariables.NoOfItemInSandPlate2++;
 							}
-							else if(linetest && (linetest.transform.name.Equals("breadItem3"))&& !_item_Selected.ChesseCollideWithBread3)
+							else if(hit && (hit.transform.name.Equals("breadItem3"))&& !_item_Selected.ChesseCollideWithBread3)
 							{
 									_item_Selected.ChesseCollideWithBread3 = true;
 									obj.GetComponent<Image>().enabled = false;
 									obj.transform.localPosition = new Vector2(216,-154);
 									CheeseIcon.tag = "NotMove";
-									linetest.transform.GetChild (3).GetComponent<Image> ().enabled = true;
+									hit.transform.GetChild (3).GetComponent<Image> ().enabled = true;
 									StartCoroutine("DelayAfterCollision", CheeseIcon.gameObject);
 									_item_Selected.CoinsEarned += 13;
 
@@ -109,14 +109,14 @@ public class CheeseCollideWithBreadAndBun : MonoBehaviour {
 
 									StaticVariables.NoOfItemInSandPlate3++;
 							}
-							else if(linetest && (linetest.transform.name.Equals("bunItem1")) && !_item_Selected.ChesseCollideWithBun1)
+							else if(hit && (hit.transform.name.Equals("bunItem1")) && !_item_Selected.ChesseCollideWithBun1)
 							{
 								
 									_item_Selected.ChesseCollideWithBun1 = true;
 									obj.GetComponent<Image>().enabled = false;
 									obj.transform.localPosition = new Vector2(216,-154);
 									CheeseIcon.tag = "NotMove";
-									linetest.transform.GetChild (3).GetComponent<Image> ().enabled = true;
+									hit.transform.GetChild (3).GetComponent<Image> ().enabled = true;
 									StartCoroutine("DelayAfterCollision", CheeseIcon.gameObject);
 									_item_Selected.CoinsEarned += 13;
 
@@ -124,14 +124,14 @@ public class CheeseCollideWithBreadAndBun : MonoBehaviour {
 
 									StaticVariables.NoOfItemInBunPlate1++;
 							}
-							else if(linetest && (linetest.transform.name.Equals("bunItem2"))&& !_item_Selected.ChesseCollideWithBun2)
+							else if(hit && (hit.transform.name.Equals("bunItem2"))&& !_item_Selected.ChesseCollideWithBun2)
 							{
 								
 									_item_Selected.ChesseCollideWithBun2 = true;
 									obj.GetComponent<Image>().enabled = false;
 									obj.transform.localPosition = new Vector2(216,-154);
 									CheeseIcon.tag = "NotMove";
-									linetest.transform.GetChild (3).GetComponent<Image> ().enabled = true;
+									hit.transform.GetChild (3).GetComponent<Image> ().enabled = true;
 									StartCoroutine("DelayAfterCollision", CheeseIcon.gameObject);
 									_item_Selected.CoinsEarned += 13;
 
@@ -139,14 +139,14 @@ public class CheeseCollideWithBreadAndBun : MonoBehaviour {
 
 									StaticVariables.NoOfItemInBunPlate2++;
 							}
-							else if(linetest && (linetest.transform.name.Equals("bunItem3"))&& !_item_Selected.ChesseCollideWithBun3)
+							else if(hit && (hit.transform.name.Equals("bunItem3"))&& !_item_Selected.ChesseCollideWithBun3)
 							{
 								
 									_item_Selected.ChesseCollideWithBun3 = true;
 									obj.GetComponent<Image>().enabled = false;
 									obj.transform.localPosition = new Vector2(216,-154);
 									CheeseIcon.tag = "NotMove";
-									linetest.transform.GetChild (3).GetComponent<Image> ().enabled = true;
+									hit.transform.GetChild (3).GetComponent<Image> ().enabled = true;
 									StartCoroutine("DelayAfterCollision", CheeseIcon.gameObject);
 									_item_Selected.CoinsEarned += 13;
 

@@ -54,12 +54,12 @@ public class ChickenItemsCollidedWithCharacters : MonoBehaviour
 			// The segment runs from the steak's first child to its second child, so a drop only
 			// counts when that segment crosses a collider on the "Character" layer. Both children
 			// must exist.
-			RaycastHit2D hitPlayer1 = Physics2D.Linecast (
+			RaycastHit2D hit = Physics2D.Linecast (
 				                          obj.transform.GetChild (0).position,
 				                          obj.transform.GetChild (1).position, 1 << LayerMask.NameToLayer ("Character"));
 
 			// spotted is public static, so other scripts read the result of the most recent drop.
-			// The same segment and layer mask as hitPlayer1 are used, so the two agree.
+			// The same segment and layer mask as hit are used, so the two agree.
 			spotted = Physics2D.Linecast (
 				obj.transform.GetChild (0).position,
 				obj.transform.GetChild (1).position, 1 << LayerMask.NameToLayer ("Character"));
@@ -67,7 +67,7 @@ public class ChickenItemsCollidedWithCharacters : MonoBehaviour
 
 			if (spotted) {
 
-				print ("CollidedWith == " + hitPlayer1.transform.name + "Moving   ==" + obj.gameObject.name + "SelectedNo1" + _item_Selected.ChickenSelectedNo1 + "SelectedNo2" + _item_Selected.ChickenSelectedNo2);
+				print ("CollidedWith == " + hit.transform.name + "Moving   ==" + obj.gameObject.name + "SelectedNo1" + _item_Selected.ChickenSelectedNo1 + "SelectedNo2" + _item_Selected.ChickenSelectedNo2);
 
 				if ((obj.name.Equals ("steakItem1"))) {
 
@@ -75,11 +75,11 @@ public class ChickenItemsCollidedWithCharacters : MonoBehaviour
 					// smoke are also left running.
 					if (_item_Selected.isCollideBurntChicken1 == false) {
 
-						if (hitPlayer1 &&hitPlayer1 && hitPlayer1.transform.name.Equals ("Maincharacter1")) {
+						if (hit &&hit && hit.transform.name.Equals ("Maincharacter1")) {
 					
 							// The collider reset starts on any hit to this customer, even when no
 							// order slot matches.
-							StartCoroutine ("ColliderReset", hitPlayer1.transform.gameObject);
+							StartCoroutine ("ColliderReset", hit.transform.gameObject);
 
 							// The Other slot (icon child 2) is checked before the Third slot (icon
 							// child 3). When both hold the same item number, only the Other slot
@@ -91,41 +91,41 @@ public class ChickenItemsCollidedWithCharacters : MonoBehaviour
 								GamePlayScript.OtherRecipeItems1 = 0; 
 
 								Index = 2;
-								hitPlayer1.transform.GetChild (Index).GetComponent<Image> ().enabled = false;
+								hit.transform.GetChild (Index).GetComponent<Image> ().enabled = false;
 					
 								StaticVariables.orderServingCount1--;
 
-								ChickenDoneFunction (1, obj.gameObject, hitPlayer1.transform.gameObject);
+								ChickenDoneFunction (1, obj.gameObject, hit.transform.gameObject);
 
 							} else if (GamePlayScript.ThirdRecipeItems1 == _item_Selected.ChickenSelectedNo1) {
 
 								GamePlayScript.ThirdRecipeItems1 = 0;
 
 								Index = 3;
-								hitPlayer1.transform.GetChild (Index).GetComponent<Image> ().enabled = false;
+								hit.transform.GetChild (Index).GetComponent<Image> ().enabled = false;
 
 								StaticVariables.orderServingCount1--;
 
-								ChickenDoneFunction (1, obj.gameObject, hitPlayer1.transform.gameObject);
+								ChickenDoneFunction (1, obj.gameObject, hit.transform.gameObject);
 					
 							}
 
 
 
-						} else if (hitPlayer1 &&hitPlayer1 && hitPlayer1.transform.name.Equals ("Maincharacter2")) {
+						} else if (hit &&hit && hit.transform.name.Equals ("Maincharacter2")) {
 					
-							StartCoroutine ("ColliderReset", hitPlayer1.transform.gameObject);
+							StartCoroutine ("ColliderReset", hit.transform.gameObject);
 
 							if (GamePlayScript.OtherRecipeItems2 == _item_Selected.ChickenSelectedNo1) {
 
 								GamePlayScript.OtherRecipeItems2 = 0; 
 
 								Index = 2;
-								hitPlayer1.transform.GetChild (Index).GetComponent<Image> ().enabled = false;
+								hit.transform.GetChild (Index).GetComponent<Image> ().enabled = false;
 
 								StaticVariables.orderServingCount2--;
 
-								ChickenDoneFunction (1, obj.gameObject, hitPlayer1.transform.gameObject);
+								ChickenDoneFunction (1, obj.gameObject, hit.transform.gameObject);
 							}
 
 							else if (GamePlayScript.ThirdRecipeItems2 == _item_Selected.ChickenSelectedNo1) {
@@ -134,68 +134,68 @@ public class ChickenItemsCollidedWithCharacters : MonoBehaviour
 								GamePlayScript.ThirdRecipeItems2 = 0;
 
 								Index = 3;
-								hitPlayer1.transform.GetChild (Index).GetComponent<Image> ().enabled = false;
+								hit.transform.GetChild (Index).GetComponent<Image> ().enabled = false;
 
 								StaticVariables.orderServingCount2--;
 
-								ChickenDoneFunction (1, obj.gameObject, hitPlayer1.transform.gameObject);
+								ChickenDoneFunction (1, obj.gameObject, hit.transform.gameObject);
 
 							}
 
-						} else if (hitPlayer1 &&hitPlayer1 && hitPlayer1.transform.name.Equals ("Maincharacter3")) {
+						} else if (hit &&hit && hit.transform.name.Equals ("Maincharacter3")) {
 					
-							StartCoroutine ("ColliderReset", hitPlayer1.transform.gameObject);
+							StartCoroutine ("ColliderReset", hit.transform.gameObject);
 
 							if (GamePlayScript.OtherRecipeItems3 == _item_Selected.ChickenSelectedNo1) {
 
 								GamePlayScript.OtherRecipeItems3 = 0; 
 
 								Index = 2;
-								hitPlayer1.transform.GetChild (Index).GetComponent<Image> ().enabled = false;
+								hit.transform.GetChild (Index).GetComponent<Image> ().enabled = false;
 					
 								StaticVariables.orderServingCount3--;
 
-								ChickenDoneFunction (1, obj.gameObject, hitPlayer1.transform.gameObject);
+								ChickenDoneFunction (1, obj.gameObject, hit.transform.gameObject);
 
 							} else if (GamePlayScript.ThirdRecipeItems3 == _item_Selected.ChickenSelectedNo1) {
 
 								GamePlayScript.ThirdRecipeItems3 = 0;
 
 								Index = 3;
-								hitPlayer1.transform.GetChild (Index).GetComponent<Image> ().enabled = false;
+								hit.transform.GetChild (Index).GetComponent<Image> ().enabled = false;
 					
 								StaticVariables.orderServingCount3--;
 
-								ChickenDoneFunction (1, obj.gameObject, hitPlayer1.transform.gameObject);
+								ChickenDoneFunction (1, obj.gameObject, hit.transform.gameObject);
 
 							}
 
 
-						} else if (hitPlayer1 &&hitPlayer1 && hitPlayer1.transform.name.Equals ("Maincharacter4")) {
+						} else if (hit &&hit && hit.transform.name.Equals ("Maincharacter4")) {
 					
-							StartCoroutine ("ColliderReset", hitPlayer1.transform.gameObject);
+							StartCoroutine ("ColliderReset", hit.transform.gameObject);
 
 							if (GamePlayScript.OtherRecipeItems4 == _item_Selected.ChickenSelectedNo1) {
 
 								GamePlayScript.OtherRecipeItems4 = 0; 
 
 								Index = 2;
-								hitPlayer1.transform.GetChild (Index).GetComponent<Image> ().enabled = false;
+								hit.transform.GetChild (Index).GetComponent<Image> ().enabled = false;
 					
 								StaticVariables.orderServingCount4--;
 
-								ChickenDoneFunction (1, obj.gameObject, hitPlayer1.transform.gameObject);
+								ChickenDoneFunction (1, obj.gameObject, hit.transform.gameObject);
 
 							} else if (GamePlayScript.ThirdRecipeItems4 == _item_Selected.ChickenSelectedNo1) {
 
 								GamePlayScript.ThirdRecipeItems4 = 0;
 
 								Index = 3;
-								hitPlayer1.transform.GetChild (Index).GetComponent<Image> ().enabled = false;
+								hit.transform.GetChild (Index).GetComponent<Image> ().enabled = false;
 					
 								StaticVariables.orderServingCount4--;
 
-								ChickenDoneFunction (1, obj.gameObject, hitPlayer1.transform.gameObject);
+								ChickenDoneFunction (1, obj.gameObject, hit.transform.gameObject);
 
 							}
 
@@ -212,20 +212,20 @@ public class ChickenItemsCollidedWithCharacters : MonoBehaviour
 
 						print ("STeak2 == " + _item_Selected.ChickenSelectedNo2);
 
-						if (hitPlayer1 &&hitPlayer1 && hitPlayer1.transform.name.Equals ("Maincharacter1")) {
+						if (hit &&hit && hit.transform.name.Equals ("Maincharacter1")) {
 					
-							StartCoroutine ("ColliderReset", hitPlayer1.transform.gameObject);
+							StartCoroutine ("ColliderReset", hit.transform.gameObject);
 
 							if (GamePlayScript.OtherRecipeItems1 == _item_Selected.ChickenSelectedNo2) {
 
 								GamePlayScript.OtherRecipeItems1 = 0; 
 
 								Index = 2;
-								hitPlayer1.transform.GetChild (Index).GetComponent<Image> ().enabled = false;
+								hit.transform.GetChild (Index).GetComponent<Image> ().enabled = false;
 					
 								StaticVariables.orderServingCount1--;
 
-								ChickenDoneFunction (2, obj.gameObject, hitPlayer1.transform.gameObject);
+								ChickenDoneFunction (2, obj.gameObject, hit.transform.gameObject);
 
 							} else if (GamePlayScript.ThirdRecipeItems1 == _item_Selected.ChickenSelectedNo2) {
 
@@ -233,31 +233,31 @@ public class ChickenItemsCollidedWithCharacters : MonoBehaviour
 								GamePlayScript.ThirdRecipeItems1 = 0;
 
 								Index = 3;
-								hitPlayer1.transform.GetChild (Index).GetComponent<Image> ().enabled = false;
+								hit.transform.GetChild (Index).GetComponent<Image> ().enabled = false;
 					
 								StaticVariables.orderServingCount1--;
 
 
-								ChickenDoneFunction (2, obj.gameObject, hitPlayer1.transform.gameObject);
+								ChickenDoneFunction (2, obj.gameObject, hit.transform.gameObject);
 					
 							}
 
 
 
-						} else if (hitPlayer1 &&hitPlayer1 && hitPlayer1.transform.name.Equals ("Maincharacter2")) {
+						} else if (hit &&hit && hit.transform.name.Equals ("Maincharacter2")) {
 					
-							StartCoroutine ("ColliderReset", hitPlayer1.transform.gameObject);
+							StartCoroutine ("ColliderReset", hit.transform.gameObject);
 
 							if (GamePlayScript.OtherRecipeItems2 == _item_Selected.ChickenSelectedNo2) {
 
 								GamePlayScript.OtherRecipeItems2 = 0; 
 
 								Index = 2;
-								hitPlayer1.transform.GetChild (Index).GetComponent<Image> ().enabled = false;
+								hit.transform.GetChild (Index).GetComponent<Image> ().enabled = false;
 
 								StaticVariables.orderServingCount2--;
 
-								ChickenDoneFunction (2, obj.gameObject, hitPlayer1.transform.gameObject);
+								ChickenDoneFunction (2, obj.gameObject, hit.transform.gameObject);
 							}
 
 							else if (GamePlayScript.ThirdRecipeItems2 == _item_Selected.ChickenSelectedNo2) {
@@ -265,28 +265,28 @@ public class ChickenItemsCollidedWithCharacters : MonoBehaviour
 								GamePlayScript.ThirdRecipeItems2 = 0;
 
 								Index = 3;
-								hitPlayer1.transform.GetChild (Index).GetComponent<Image> ().enabled = false;
+								hit.transform.GetChild (Index).GetComponent<Image> ().enabled = false;
 
 								StaticVariables.orderServingCount2--;
 
-								ChickenDoneFunction (2, obj.gameObject, hitPlayer1.transform.gameObject);
+								ChickenDoneFunction (2, obj.gameObject, hit.transform.gameObject);
 
 							}
 
-						} else if (hitPlayer1 &&hitPlayer1 && hitPlayer1.transform.name.Equals ("Maincharacter3")) {
+						} else if (hit &&hit && hit.transform.name.Equals ("Maincharacter3")) {
 					
-							StartCoroutine ("ColliderReset", hitPlayer1.transform.gameObject);
+							StartCoroutine ("ColliderReset", hit.transform.gameObject);
 
 							if (GamePlayScript.OtherRecipeItems3 == _item_Selected.ChickenSelectedNo2) {
 
 								GamePlayScript.OtherRecipeItems3 = 0; 
 
 								Index = 2;
-								hitPlayer1.transform.GetChild (Index).GetComponent<Image> ().enabled = false;
+								hit.transform.GetChild (Index).GetComponent<Image> ().enabled = false;
 					
 								StaticVariables.orderServingCount3--;
 
-								ChickenDoneFunction (2, obj.gameObject, hitPlayer1.transform.gameObject);
+								ChickenDoneFunction (2, obj.gameObject, hit.transform.gameObject);
 
 							} else if (GamePlayScript.ThirdRecipeItems3 == _item_Selected.ChickenSelectedNo2) {
 
@@ -294,40 +294,40 @@ public class ChickenItemsCollidedWithCharacters : MonoBehaviour
 
 								Index = 3;
 					
-								hitPlayer1.transform.GetChild (Index).GetComponent<Image> ().enabled = false;
+								hit.transform.GetChild (Index).GetComponent<Image> ().enabled = false;
 					
 								StaticVariables.orderServingCount3--;
 
-								ChickenDoneFunction (2, obj.gameObject, hitPlayer1.transform.gameObject);
+								ChickenDoneFunction (2, obj.gameObject, hit.transform.gameObject);
 
 							}
 
 
-						} else if (hitPlayer1 &&hitPlayer1 && hitPlayer1.transform.name.Equals ("Maincharacter4")) {
+						} else if (hit &&hit && hit.transform.name.Equals ("Maincharacter4")) {
 					
-							StartCoroutine ("ColliderReset", hitPlayer1.transform.gameObject);
+							StartCoroutine ("ColliderReset", hit.transform.gameObject);
 
 							if (GamePlayScript.OtherRecipeItems4 == _item_Selected.ChickenSelectedNo2) {
 
 								GamePlayScript.OtherRecipeItems4 = 0; 
 
 								Index = 2;
-								hitPlayer1.transform.GetChild (Index).GetComponent<Image> ().enabled = false;
+								hit.transform.GetChild (Index).GetComponent<Image> ().enabled = false;
 					
 								StaticVariables.orderServingCount4--;
 
-								ChickenDoneFunction (2, obj.gameObject, hitPlayer1.transform.gameObject);
+								ChickenDoneFunction (2, obj.gameObject, hit.transform.gameObject);
 
 							} else if (GamePlayScript.ThirdRecipeItems4 == _item_Selected.ChickenSelectedNo2) {
 
 								GamePlayScript.ThirdRecipeItems4 = 0;
 
 								Index = 3;
-								hitPlayer1.transform.GetChild (Index).GetComponent<Image> ().enabled = false;
+								hit.transform.GetChild (Index).GetComponent<Image> ().enabled = false;
 					
 								StaticVariables.orderServingCount4--;
 
-								ChickenDoneFunction (2, obj.gameObject, hitPlayer1.transform.gameObject);
+								ChickenDoneFunction (2, obj.gameObject, hit.transform.gameObject);
 					
 							}
 

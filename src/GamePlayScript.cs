@@ -1171,22 +1171,22 @@ public class GamePlayScript : MonoBehaviour
         Destroy(Coin);
         // The position is read after Destroy. This still works because Destroy takes effect at the
         // end of the frame.
-        Vector3 temm = Coin.transform.localPosition;
-        print("CoinsPosition : " + temm);
+        Vector3 CoinsPosition = Coin.transform.localPosition;
+        print("CoinsPosition : " + CoinsPosition);
 
-        if (StaticVariables.point1.x == temm.x)
+        if (StaticVariables.point1.x == CoinsPosition.x)
         {
             StaticVariables.point1occupy = false;
         }
-        else if (StaticVariables.point2.x == temm.x)
+        else if (StaticVariables.point2.x == CoinsPosition.x)
         {
             StaticVariables.point2occupy = false;
         }
-        else if (StaticVariables.point3.x == temm.x)
+        else if (StaticVariables.point3.x == CoinsPosition.x)
         {
             StaticVariables.point3occupy = false;
         }
-        else if (StaticVariables.point4.x == temm.x)
+        else if (StaticVariables.point4.x == CoinsPosition.x)
         {
             StaticVariables.point4occupy = false;
         }

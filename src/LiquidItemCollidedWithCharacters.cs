@@ -61,18 +61,18 @@ public class LiquidItemCollidedWithCharacters : MonoBehaviour
             Debug.DrawLine(obj.transform.GetChild(1).position, obj.transform.GetChild(2).position, Color.black);
             // The hit is kept here for its transform; spotted stores only the bool conversion of
             // the same cast.
-            RaycastHit2D spotted2 = Physics2D.Linecast(obj.transform.GetChild(1).position, obj.transform.GetChild(2).position, 1 << LayerMask.NameToLayer("Character"));
+            RaycastHit2D hit = Physics2D.Linecast(obj.transform.GetChild(1).position, obj.transform.GetChild(2).position, 1 << LayerMask.NameToLayer("Character"));
             spotted = Physics2D.Linecast(obj.transform.GetChild(1).position, obj.transform.GetChild(2).position, 1 << LayerMask.NameToLayer("Character"));
             if (spotted)
             {
-                print("CollidedWith == " + spotted2.transform.name); 
-                if (obj.name.Equals("colaGlass") && spotted2)
+                print("CollidedWith == " + hit.transform.name); 
+                if (obj.name.Equals("colaGlass") && hit)
                 {
                     // randOrderQuantity must be above zero for that customer, so a customer with
                     // no order takes nothing.
-                    if (spotted2 && spotted2.transform.name.Equals("Maincharacter1") && StaticVariables.randOrderQuantity1 > 0)
+                    if (hit && hit.transform.name.Equals("Maincharacter1") && StaticVariables.randOrderQuantity1 > 0)
                     {
-                        StartCoroutine("ColliderReset",spotted2.transform.gameObject);
+                        StartCoroutine("ColliderReset",hit.transform.gameObject);
                         // In the order slots, 1 means cola, 2 orange soda and 3 coffee. The other
                         // slot is checked before the third one, so one drop clears only one slot.
                         if (GamePlayScript.OtherRecipeItems1 == 1)
@@ -83,213 +83,213 @@ public class LiquidItemCollidedWithCharacters : MonoBehaviour
                             StaticVariables.orderServingCount1--;
                             // 2 and 3 are the customer's child indices for the other-item and
                             // third-item icons; that icon is hidden.
-                            ColaFunctionDone(2, obj.gameObject, spotted2.transform.gameObject);
+                            ColaFunctionDone(2, obj.gameObject, hit.transform.gameObject);
                         }
                         else if (GamePlayScript.ThirdRecipeItems1 == 1)
                         {
                             GamePlayScript.ThirdRecipeItems1 = 0;
                             StaticVariables.orderServingCount1--;
-                            ColaFunctionDone(3, obj.gameObject, spotted2.transform.gameObject);
+                            ColaFunctionDone(3, obj.gameObject, hit.transform.gameObject);
                         }
 
                     }
-                    else if (spotted2 && spotted2.transform.name.Equals("Maincharacter2") && StaticVariables.randOrderQuantity2 > 0)
+                    else if (hit && hit.transform.name.Equals("Maincharacter2") && StaticVariables.randOrderQuantity2 > 0)
                     {
 
-                        StartCoroutine("ColliderReset", spotted2.transform.gameObject);
+                        StartCoroutine("ColliderReset", hit.transform.gameObject);
                         if (GamePlayScript.OtherRecipeItems2 == 1)
                         {
                             GamePlayScript.OtherRecipeItems2 = 0;
                             StaticVariables.orderServingCount2--;
-                            ColaFunctionDone(2, obj.gameObject, spotted2.transform.gameObject);
+                            ColaFunctionDone(2, obj.gameObject, hit.transform.gameObject);
                         }
                         else if (GamePlayScript.ThirdRecipeItems2 == 1)
                         {
                             GamePlayScript.ThirdRecipeItems2 = 0;
                             StaticVariables.orderServingCount2--;
-                            ColaFunctionDone(3, obj.gameObject, spotted2.transform.gameObject);
+                            ColaFunctionDone(3, obj.gameObject, hit.transform.gameObject);
                         }
 
                     }
-                    else if (spotted2 && spotted2.transform.name.Equals("Maincharacter3") && StaticVariables.randOrderQuantity3 > 0)
+                    else if (hit && hit.transform.name.Equals("Maincharacter3") && StaticVariables.randOrderQuantity3 > 0)
                     {
 
-                        StartCoroutine("ColliderReset", spotted2.transform.gameObject);
+                        StartCoroutine("ColliderReset", hit.transform.gameObject);
                         if (GamePlayScript.OtherRecipeItems3 == 1)
                         {
                             GamePlayScript.OtherRecipeItems3 = 0;
                             StaticVariables.orderServingCount3--;
-                            ColaFunctionDone(2, obj.gameObject, spotted2.transform.gameObject);
+                            ColaFunctionDone(2, obj.gameObject, hit.transform.gameObject);
                         }
                         else if (GamePlayScript.ThirdRecipeItems3 == 1)
                         {
                             GamePlayScript.ThirdRecipeItems3 = 0;
                             StaticVariables.orderServingCount3--;
-                            ColaFunctionDone(3, obj.gameObject, spotted2.transform.gameObject);
+                            ColaFunctionDone(3, obj.gameObject, hit.transform.gameObject);
                         }
 
                     }
-                    else if (spotted2 && spotted2.transform.name.Equals("Maincharacter4") && StaticVariables.randOrderQuantity4 > 0)
+                    else if (hit && hit.transform.name.Equals("Maincharacter4") && StaticVariables.randOrderQuantity4 > 0)
                     {
 
-                        StartCoroutine("ColliderReset", spotted2.transform.gameObject);
+                        StartCoroutine("ColliderReset", hit.transform.gameObject);
                         if (GamePlayScript.OtherRecipeItems4 == 1)
                         {
                             GamePlayScript.OtherRecipeItems4 = 0;
                             StaticVariables.orderServingCount4--;
-                            ColaFunctionDone(2, obj.gameObject, spotted2.transform.gameObject);
+                            ColaFunctionDone(2, obj.gameObject, hit.transform.gameObject);
                         }
                         else if (GamePlayScript.ThirdRecipeItems4 == 1)
                         {
                             GamePlayScript.ThirdRecipeItems4 = 0;
                             StaticVariables.orderServingCount4--;
-                            ColaFunctionDone(3, obj.gameObject, spotted2.transform.gameObject);
+                            ColaFunctionDone(3, obj.gameObject, hit.transform.gameObject);
                         }
 
                     }
 
                 }
-                else if (obj.name.Equals("fantaGlass") && spotted2)
+                else if (obj.name.Equals("fantaGlass") && hit)
                 {
-                    if (spotted2 && spotted2.transform.name.Equals("Maincharacter1") && StaticVariables.randOrderQuantity1 > 0)
+                    if (hit && hit.transform.name.Equals("Maincharacter1") && StaticVariables.randOrderQuantity1 > 0)
                     {
-                        StartCoroutine("ColliderReset", spotted2.transform.gameObject);
+                        StartCoroutine("ColliderReset", hit.transform.gameObject);
                         // Same logic as the cola branch, but the orange soda matches slot value 2.
                         if (GamePlayScript.OtherRecipeItems1 == 2)
                         {
 
                             GamePlayScript.OtherRecipeItems1 = 0;
                             StaticVariables.orderServingCount1--;
-                            FantaFunctionDone(2, obj.gameObject, spotted2.transform.gameObject);
+                            FantaFunctionDone(2, obj.gameObject, hit.transform.gameObject);
                         }
                         else if (GamePlayScript.ThirdRecipeItems1 == 2)
                         {
                             GamePlayScript.ThirdRecipeItems1 = 0;
                             StaticVariables.orderServingCount1--;
-                            FantaFunctionDone(3, obj.gameObject, spotted2.transform.gameObject);
+                            FantaFunctionDone(3, obj.gameObject, hit.transform.gameObject);
                         }
 
                     }
-                    else if (spotted2 && spotted2.transform.name.Equals("Maincharacter2") && StaticVariables.randOrderQuantity2 > 0)                    {
-                        StartCoroutine("ColliderReset", spotted2.transform.gameObject);
+                    else if (hit && hit.transform.name.Equals("Maincharacter2") && StaticVariables.randOrderQuantity2 > 0)                    {
+                        StartCoroutine("ColliderReset", hit.transform.gameObject);
                         if (GamePlayScript.OtherRecipeItems2 == 2)
                         {
                             GamePlayScript.OtherRecipeItems2 = 0;
                             StaticVariables.orderServingCount2--;
-                            FantaFunctionDone(2, obj.gameObject, spotted2.transform.gameObject);
+                            FantaFunctionDone(2, obj.gameObject, hit.transform.gameObject);
                         }
                         else if (GamePlayScript.ThirdRecipeItems2 == 2)
                         {
                             GamePlayScript.ThirdRecipeItems2 = 0;
                             StaticVariables.orderServingCount2--;
-                            FantaFunctionDone(3, obj.gameObject, spotted2.transform.gameObject);
+                            FantaFunctionDone(3, obj.gameObject, hit.transform.gameObject);
                         }
 
                     }
-                    else if (spotted2 && spotted2.transform.name.Equals("Maincharacter3") && StaticVariables.randOrderQuantity3 > 0)
+                    else if (hit && hit.transform.name.Equals("Maincharacter3") && StaticVariables.randOrderQuantity3 > 0)
                     {
-                        StartCoroutine("ColliderReset", spotted2.transform.gameObject);
+                        StartCoroutine("ColliderReset", hit.transform.gameObject);
                         if (GamePlayScript.OtherRecipeItems3 == 2)
                         {
                             GamePlayScript.OtherRecipeItems3 = 0;
                             StaticVariables.orderServingCount3--;
-                            FantaFunctionDone(2, obj.gameObject, spotted2.transform.gameObject);
+                            FantaFunctionDone(2, obj.gameObject, hit.transform.gameObject);
                         }
                         else if (GamePlayScript.ThirdRecipeItems3 == 2)
                         {
                             GamePlayScript.ThirdRecipeItems3 = 0;
                             StaticVariables.orderServingCount3--;
-                            FantaFunctionDone(3, obj.gameObject, spotted2.transform.gameObject);
+                            FantaFunctionDone(3, obj.gameObject, hit.transform.gameObject);
                         }
 
                     }
-                    else if (spotted2 && spotted2.transform.name.Equals("Maincharacter4") && StaticVariables.randOrderQuantity4 > 0)
+                    else if (hit && hit.transform.name.Equals("Maincharacter4") && StaticVariables.randOrderQuantity4 > 0)
                     {
-                        StartCoroutine("ColliderReset", spotted2.transform.gameObject);
+                        StartCoroutine("ColliderReset", hit.transform.gameObject);
                         if (GamePlayScript.OtherRecipeItems4 == 2)
                         {
                             GamePlayScript.OtherRecipeItems4 = 0;
                             StaticVariables.orderServingCount4--;
-                            FantaFunctionDone(2, obj.gameObject, spotted2.transform.gameObject);
+                            FantaFunctionDone(2, obj.gameObject, hit.transform.gameObject);
                         }
                         else if (GamePlayScript.ThirdRecipeItems4 == 2)
                         {
                             GamePlayScript.ThirdRecipeItems4 = 0;
                             StaticVariables.orderServingCount4--;
-                            FantaFunctionDone(3, obj.gameObject, spotted2.transform.gameObject);
+                            FantaFunctionDone(3, obj.gameObject, hit.transform.gameObject);
                         }
 
                     }
 
                 }
-                else if (obj.name.Equals("coffeeCup") && spotted2)
+                else if (obj.name.Equals("coffeeCup") && hit)
                 {
-                    if (spotted2 && spotted2.transform.name.Equals("Maincharacter1") && StaticVariables.randOrderQuantity1 > 0)
+                    if (hit && hit.transform.name.Equals("Maincharacter1") && StaticVariables.randOrderQuantity1 > 0)
                     {
-                        StartCoroutine("ColliderReset", spotted2.transform.gameObject);
+                        StartCoroutine("ColliderReset", hit.transform.gameObject);
                         // Same logic as the cola branch, but coffee matches slot value 3.
                         if (GamePlayScript.OtherRecipeItems1 == 3)
                         {
                             GamePlayScript.OtherRecipeItems1 = 0;
                             StaticVariables.orderServingCount1--;
-                            CoffeeFunctionDone(2, obj.gameObject, spotted2.transform.gameObject);
+                            CoffeeFunctionDone(2, obj.gameObject, hit.transform.gameObject);
                         }
                         else if (GamePlayScript.ThirdRecipeItems1 == 3)
                         {
                             GamePlayScript.ThirdRecipeItems1 = 0;
                             StaticVariables.orderServingCount1--;
-                            CoffeeFunctionDone(3, obj.gameObject, spotted2.transform.gameObject);
+                            CoffeeFunctionDone(3, obj.gameObject, hit.transform.gameObject);
                         }
 
                     }
-                    else if (spotted2 && spotted2.transform.name.Equals("Maincharacter2") && StaticVariables.randOrderQuantity2 > 0)
+                    else if (hit && hit.transform.name.Equals("Maincharacter2") && StaticVariables.randOrderQuantity2 > 0)
                     {
-                        StartCoroutine("ColliderReset", spotted2.transform.gameObject);
+                        StartCoroutine("ColliderReset", hit.transform.gameObject);
                         if (GamePlayScript.OtherRecipeItems2 == 3)
                         {
                             GamePlayScript.OtherRecipeItems2 = 0;
                             StaticVariables.orderServingCount2--;
-                            CoffeeFunctionDone(2, obj.gameObject, spotted2.transform.gameObject);
+                            CoffeeFunctionDone(2, obj.gameObject, hit.transform.gameObject);
                         }
                         else if (GamePlayScript.ThirdRecipeItems2 == 3)
                         {
                             GamePlayScript.ThirdRecipeItems2 = 0;
                             StaticVariables.orderServingCount2--;
-                            CoffeeFunctionDone(3, obj.gameObject, spotted2.transform.gameObject);
+                            CoffeeFunctionDone(3, obj.gameObject, hit.transform.gameObject);
                         }
 
                     }
-                    else if (spotted2 && spotted2.transform.name.Equals("Maincharacter3") && StaticVariables.randOrderQuantity3 > 0)
+                    else if (hit && hit.transform.name.Equals("Maincharacter3") && StaticVariables.randOrderQuantity3 > 0)
                     {
-                        StartCoroutine("ColliderReset", spotted2.transform.gameObject);
+                        StartCoroutine("ColliderReset", hit.transform.gameObject);
                         if (GamePlayScript.OtherRecipeItems3 == 3)
                         {
                             GamePlayScript.OtherRecipeItems3 = 0;
                             StaticVariables.orderServingCount3--;
-                            CoffeeFunctionDone(2, obj.gameObject, spotted2.transform.gameObject);
+                            CoffeeFunctionDone(2, obj.gameObject, hit.transform.gameObject);
                         }
                         else if (GamePlayScript.ThirdRecipeItems3 == 3)
                         {
                             GamePlayScript.ThirdRecipeItems3 = 0;
                             StaticVariables.orderServingCount3--;
-                            CoffeeFunctionDone(3, obj.gameObject, spotted2.transform.gameObject);
+                            CoffeeFunctionDone(3, obj.gameObject, hit.transform.gameObject);
                         }
 
                     }
-                    else if (spotted2 && spotted2.transform.name.Equals("Maincharacter4") && StaticVariables.randOrderQuantity4 > 0)
+                    else if (hit && hit.transform.name.Equals("Maincharacter4") && StaticVariables.randOrderQuantity4 > 0)
                     {
-                        StartCoroutine("ColliderReset", spotted2.transform.gameObject);
+                        StartCoroutine("ColliderReset", hit.transform.gameObject);
                         if (GamePlayScript.OtherRecipeItems4 == 3)
                         {
                             GamePlayScript.OtherRecipeItems4 = 0;
                             StaticVariables.orderServingCount4--;
-                            CoffeeFunctionDone(2, obj.gameObject, spotted2.transform.gameObject);
+                            CoffeeFunctionDone(2, obj.gameObject, hit.transform.gameObject);
                         }
                         else if (GamePlayScript.ThirdRecipeItems4 == 3)
                         {
                             GamePlayScript.ThirdRecipeItems4 = 0;
                             StaticVariables.orderServingCount4--;
-                            CoffeeFunctionDone(3, obj.gameObject, spotted2.transform.gameObject);
+                            CoffeeFunctionDone(3, obj.gameObject, hit.transform.gameObject);
                         }
 
                     }
