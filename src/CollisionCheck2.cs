@@ -104,7 +104,7 @@ public partial class CollisionCheck2 : MonoBehaviour {
 	Vector3[] toppingHomes={new Vector3(199,25,0),new Vector3(111,-33,0),new Vector3(118,-90,0),new Vector3(198,-94,0),new Vector3(128,-151,0),new Vector3(214,-150,0)};
 
 	// Shakes 1..3 and fries 1..3 are the side items 1..6 that customers order.
-	string[] glassRoutines={"ColaGlassReposition","FantaGlassReposition","CoffeeGlassReposition"};
+	string[] glassRoutines={"ShakeGlass1Reposition","ShakeGlass2Reposition","ShakeGlass3Reposition"};
 	Vector3[] glassHomes={new Vector3(-37,83,0),new Vector3(25,83,0),new Vector3(87,83,0)};
 
 	void Start () {
@@ -587,7 +587,7 @@ public partial class CollisionCheck2 : MonoBehaviour {
 		obj.GetComponent<Image> ().enabled = false;
 	}
 
-	IEnumerator ColaGlassReposition(GameObject obj){
+	IEnumerator ShakeGlass1Reposition(GameObject obj){
 
 		// The glass reappears and its shake button is re-enabled after 0.2 s, so it cannot be
 		// shaken again during the reset.
@@ -597,7 +597,7 @@ public partial class CollisionCheck2 : MonoBehaviour {
 
 	}
 
-	IEnumerator FantaGlassReposition(GameObject obj){
+	IEnumerator ShakeGlass2Reposition(GameObject obj){
 
 		yield return new WaitForSeconds(0.2f);
 		obj.GetComponent<Image>().enabled = true;
@@ -605,7 +605,7 @@ public partial class CollisionCheck2 : MonoBehaviour {
 
 	}
 
-	IEnumerator CoffeeGlassReposition(GameObject obj){
+	IEnumerator ShakeGlass3Reposition(GameObject obj){
 
 		yield return new WaitForSeconds(0.2f);
 		obj.GetComponent<Image>().enabled = true;
