@@ -710,16 +710,16 @@ public class BreadCollidedWithCharacters : MonoBehaviour
 		
 	/// <summary>
 	/// Recursive match of a prepared sandwich against a recipe string. Each call removes the first
-	/// occurrence of order[index] from temp and moves to the next slot. The result is true only
+	/// occurrence of order[index] from recipe and moves to the next slot. The result is true only
 	/// when every one of the count slots has been consumed and nothing is left of the recipe.
 	/// Example: recipe "TomatoCheese", order {"Cheese","Tomato"}, count 2. Removing "Cheese" leaves
 	/// "Tomato" with count 1, removing "Tomato" leaves "" with count 0, so the result is true.
 	/// Leftover recipe text, or a slot not found in it, gives false.
 	/// </summary>
-	bool CheckString(string temp, int count, int index, string[] order){
+	bool CheckString(string recipe, int count, int index, string[] order){
 		// Both conditions are needed. An empty recipe with slots still unchecked, or all slots
 		// checked with recipe text left over, is a mismatch.
-		if(temp == string.Empty && count <= 0){
+		if(recipe == string.Empty && count <= 0){
 			return true;
 		}
 		else{
@@ -727,15 +727,15 @@ public class BreadCollidedWithCharacters : MonoBehaviour
 			// The index bound stops the recursion once the order array is exhausted. Contains is
 			// tested first so that a missing ingredient fails at once instead of being silently
 			// skipped by Replace.
-			if(index < order.Length && temp.Contains(order[index])){
+			if(index < order.Length && recipe.Contains(order[index])){
 				// Escape makes the ingredient name a literal pattern, so characters with regex
 				// meaning in a name cannot change what is matched.
 				Regex regex = new Regex(Regex.Escape(order[index]));
 				// The count argument of 1 removes a single occurrence only. A recipe that lists an
 				// ingredient twice therefore needs it twice in the order.
-				temp = regex.Replace(temp, string.Empty, 1);
+				recipe = regex.Replace(recipe, string.Empty, 1);
 
-				return CheckString(temp, count - 1, index + 1, order);
+				return CheckString(recipe, count - 1, index + 1, order);
 			}
 			else{
 				return false;

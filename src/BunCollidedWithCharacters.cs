@@ -821,14 +821,14 @@ public class BunCollidedWithCharacters : MonoBehaviour
     /// leaving nothing with count 0, so the result is true. With order {"Cheese"} and count 1,
     /// "Tomato" is left over and the result is false.
     /// </summary>
-    private bool CheckString(string temp, int count, int index, string[] order)
+    private bool CheckString(string recipe, int count, int index, string[] order)
     {
         //replace the string
         //search for the character
 
         //recursively call back for the required number of items.
 
-            if (temp == string.Empty && count <= 0)
+            if (recipe == string.Empty && count <= 0)
             {
                 // Both must hold. An empty recipe with entries still to place, or placed entries
                 // that leave recipe text behind, is not a match.
@@ -839,15 +839,15 @@ public class BunCollidedWithCharacters : MonoBehaviour
                 // If the entries run out before count reaches zero, or an entry is not in what is
                 // left of the recipe, this returns false. A missing ingredient therefore fails at
                 // once.
-                if ((index < order.Length) && (temp.Contains(order[index])))
+                if ((index < order.Length) && (recipe.Contains(order[index])))
                 {
                     // The entry is escaped so any regex metacharacters in an ingredient name are
                     // matched literally.
                     var regex = new Regex(Regex.Escape(order[index]));
                     // Only the first occurrence is removed, so a recipe that lists an ingredient
                     // twice needs it in two order slots.
-                    temp = regex.Replace(temp, string.Empty, 1);
-                    return CheckString(temp, count - 1, index + 1, order);
+                    recipe = regex.Replace(recipe, string.Empty, 1);
+                    return CheckString(recipe, count - 1, index + 1, order);
                 }
                 else
                 {

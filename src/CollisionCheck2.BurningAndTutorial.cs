@@ -285,25 +285,25 @@ public partial class CollisionCheck2 : MonoBehaviour
     public static int customerHandle = 0;
 
     /// <summary>
-    /// Recursive check that the toppings in temp match the order codes. Starting from index, each
-    /// code must occur in what is left of temp. One copy of it is removed before moving to the next
-    /// index. It succeeds once temp is empty and count has run down to zero or below.
+    /// Recursive check that the toppings in recipe match the order codes. Starting from index,
+    /// each code must occur in what is left of recipe. One copy of it is removed before moving to
+    /// the next index. It succeeds once recipe is empty and count has run down to zero or below.
     /// </summary>
-    bool CheckString(string temp, int count, int index, string[] order)
+    bool CheckString(string recipe, int count, int index, string[] order)
     {
         // Leftover text, or a count still above zero, means the two do not match.
-        if (temp == string.Empty && count <= 0)
+        if (recipe == string.Empty && count <= 0)
             return true;
 
         // Running past the end of the order while text remains returns false. This also stops the
         // recursion.
-        if (index < order.Length && temp.Contains(order[index]))
+        if (index < order.Length && recipe.Contains(order[index]))
         {
             // Escape makes the code a literal pattern. The 1 in Replace removes only the first
             // copy, so duplicate toppings must each be in the order.
             Regex regex = new Regex(Regex.Escape(order[index]));
-            temp = regex.Replace(temp, string.Empty, 1);
-            return CheckString(temp, count - 1, index + 1, order);
+            recipe = regex.Replace(recipe, string.Empty, 1);
+            return CheckString(recipe, count - 1, index + 1, order);
         }
         else
             return false;
