@@ -634,105 +634,105 @@ public partial class CollisionCheck2 : MonoBehaviour {
 		obj.SetActive (false);
 	}
 
-	public void PizzaPlacementAndReseting(GameObject object1, GameObject object2){
+	public void PizzaPlacementAndReseting(GameObject fromPizza, GameObject toPizza){
 
 		// The copy runs before the clear. Clearing first would lose which of children 0..5 were
-		// enabled, and nothing would transfer to object2.
+		// enabled, and nothing would transfer to toPizza.
 		for (var i = 0; i <= 5; i++){
-			if(object1.transform.GetChild(i).GetComponent<Image>().enabled){
-				object2.transform.GetChild(i).GetComponent<Image>().enabled = true;
+			if(fromPizza.transform.GetChild(i).GetComponent<Image>().enabled){
+				toPizza.transform.GetChild(i).GetComponent<Image>().enabled = true;
 			}
 		}
 
-		// This checks object1 again, so only the toppings that were just copied get disabled.
+		// This checks fromPizza again, so only the toppings that were just copied get disabled.
 		for (var i = 0; i <= 5; i++){
-			if(object1.transform.GetChild(i).GetComponent<Image>().enabled){
-				object1.transform.GetChild(i).GetComponent<Image>().enabled = false;
+			if(fromPizza.transform.GetChild(i).GetComponent<Image>().enabled){
+				fromPizza.transform.GetChild(i).GetComponent<Image>().enabled = false;
 			}
 		}
 	}
 
-	public void ReservedPizzaPlacementAndReseting(GameObject object1, GameObject object2){
+	public void ReservedPizzaPlacementAndReseting(GameObject fromPizza, GameObject toPizza){
 
 
 		for (var i = 0; i <= 5; i++){
-			if(object1.transform.GetChild(i).GetComponent<Image>().enabled){
-				object2.transform.GetChild(i).GetComponent<Image>().enabled = true;
+			if(fromPizza.transform.GetChild(i).GetComponent<Image>().enabled){
+				toPizza.transform.GetChild(i).GetComponent<Image>().enabled = true;
 			}
 		}
 
 		for (var i = 0; i <= 5; i++){
-			if(object1.transform.GetChild(i).GetComponent<Image>().enabled){
-				object1.transform.GetChild(i).GetComponent<Image>().enabled = false;
+			if(fromPizza.transform.GetChild(i).GetComponent<Image>().enabled){
+				fromPizza.transform.GetChild(i).GetComponent<Image>().enabled = false;
 				// Alpha is restored to 1 while the child is hidden, so a later placement on this
 				// base shows at full opacity and not at the faded bake value.
-				object1.transform.GetChild(i).GetComponent<Image>().CrossFadeAlpha(1.0f, 0.0f, true);
+				fromPizza.transform.GetChild(i).GetComponent<Image>().CrossFadeAlpha(1.0f, 0.0f, true);
 			}
 		}
 
 		// Baked children 9..14 are only made transparent, not disabled, which undoes the fade-in
 		// from the slot timer.
 		for (var i = 9; i <= 14; i++){
-			if(object1.transform.GetChild(i).GetComponent<Image>().enabled){
-				object1.transform.GetChild(i).GetComponent<Image>().CrossFadeAlpha(0.0f, 0.0f, true);
+			if(fromPizza.transform.GetChild(i).GetComponent<Image>().enabled){
+				fromPizza.transform.GetChild(i).GetComponent<Image>().CrossFadeAlpha(0.0f, 0.0f, true);
 			}
 		}
 	}
 
-	public void DustbinCollisionBeforeBaked(GameObject object1){
+	public void DustbinCollisionBeforeBaked(GameObject pizza){
 
 
 		// Before baking, no fades have been applied, so disabling the raw toppings is enough.
 		for (var i = 0; i <= 5; i++){
-			if(object1.transform.GetChild(i).GetComponent<Image>().enabled){
-				object1.transform.GetChild(i).GetComponent<Image>().enabled = false;
+			if(pizza.transform.GetChild(i).GetComponent<Image>().enabled){
+				pizza.transform.GetChild(i).GetComponent<Image>().enabled = false;
 			}
 		}
 	}
 
-	public void DustbinCollisionAfterBaked(GameObject object1){
+	public void DustbinCollisionAfterBaked(GameObject pizza){
 
 		for (var i = 0; i <= 5; i++){
-			if(object1.transform.GetChild(i).GetComponent<Image>().enabled){
-				object1.transform.GetChild(i).GetComponent<Image>().enabled = false;
+			if(pizza.transform.GetChild(i).GetComponent<Image>().enabled){
+				pizza.transform.GetChild(i).GetComponent<Image>().enabled = false;
 				// The same reset as the reserved move: raw toppings go back to alpha 1 and baked
 				// ones to alpha 0.
-				object1.transform.GetChild(i).GetComponent<Image>().CrossFadeAlpha(1.0f, 0.0f, true);
+				pizza.transform.GetChild(i).GetComponent<Image>().CrossFadeAlpha(1.0f, 0.0f, true);
 			}
 		}
 
 		for (var i = 9; i <= 14; i++){
-			if(object1.transform.GetChild(i).GetComponent<Image>().enabled){
-				object1.transform.GetChild(i).GetComponent<Image>().CrossFadeAlpha(0.0f, 0.0f, true);
+			if(pizza.transform.GetChild(i).GetComponent<Image>().enabled){
+				pizza.transform.GetChild(i).GetComponent<Image>().CrossFadeAlpha(0.0f, 0.0f, true);
 			}
 		}
 	}
 
-	public void DustbinCollisionAfterReserved(GameObject object1){
+	public void DustbinCollisionAfterReserved(GameObject pizza){
 
 
 
 		for (var i = 0; i <= 5; i++){
-			if(object1.transform.GetChild(i).GetComponent<Image>().enabled){
-				object1.transform.GetChild(i).GetComponent<Image>().enabled = false;
+			if(pizza.transform.GetChild(i).GetComponent<Image>().enabled){
+				pizza.transform.GetChild(i).GetComponent<Image>().enabled = false;
 			}
 		}
 	}
 
 
 
-	public void Reserved2PizzaPlacementAndReseting(GameObject object1, GameObject object2){
+	public void Reserved2PizzaPlacementAndReseting(GameObject fromPizza, GameObject toPizza){
 
 
 			for (var i = 0; i <= 5; i++){
-				if(object1.transform.GetChild(i).GetComponent<Image>().enabled){
-					object2.transform.GetChild(i).GetComponent<Image>().enabled = true;
+				if(fromPizza.transform.GetChild(i).GetComponent<Image>().enabled){
+					toPizza.transform.GetChild(i).GetComponent<Image>().enabled = true;
 				}
 			}
 
 			for (var i = 0; i <= 5; i++){
-				if(object1.transform.GetChild(i).GetComponent<Image>().enabled){
-					object1.transform.GetChild(i).GetComponent<Image>().enabled = false;
+				if(fromPizza.transform.GetChild(i).GetComponent<Image>().enabled){
+					fromPizza.transform.GetChild(i).GetComponent<Image>().enabled = false;
 				}
 			}
 	}
